@@ -89,6 +89,8 @@ namespace Talsatro
             Settings_General_Add_UsageLogDays(ss);
             Settings_General_Add_ErrorLogFilepath(ss);
             Settings_General_Add_ErrorLogDays(ss);
+            Settings_General_Add_UsageLogActive(ss);
+            Settings_General_Add_ErrorLogActive(ss);
             this.Options.Add(ss);
         }
 
@@ -175,6 +177,24 @@ namespace Talsatro
                             , "8"
                             , "0,365"
                             , "Rotate Error log after this many days."));
+        }
+
+        private void Settings_General_Add_UsageLogActive(JsonOptionsSection ss)
+        {
+            ss.Properties.Add(NewEntry(Sects.Name(SectGeneral.Usage_Log_Active)
+                            , "bool"
+                            , "True"
+                            , null
+                            , "Write the Usage log."));
+        }
+
+        private void Settings_General_Add_ErrorLogActive(JsonOptionsSection ss)
+        {
+            ss.Properties.Add(NewEntry(Sects.Name(SectGeneral.Error_Log_Active)
+                            , "bool"
+                            , "True"
+                            , null
+                            , "Write the Error log."));
         }
 
         private void Populate_Settings_Clipboard()
@@ -624,6 +644,65 @@ namespace Talsatro
                 {
                     Settings_General_Add_UsageLogDays(oss);
                     option = oss.Options_GetEntry(Sects.Name(SectGeneral.Usage_Log_Days));
+                }
+                option.Value = value.ToString();
+                option.Changed = System.DateTime.Now.ToString();
+            }
+        }
+
+        public bool General_UsageLogActive
+        {
+            get
+            {
+                JsonOptionsSection oss = this.Options_GetSection(Sects.Name(SectNames.General));
+                JsonOptionsEntry option = oss.Options_GetEntry(Sects.Name(SectGeneral.Usage_Log_Active));
+                // Stored settings from before this entry get it back with its default.
+                if (option == null)
+                {
+                    Settings_General_Add_UsageLogActive(oss);
+                    option = oss.Options_GetEntry(Sects.Name(SectGeneral.Usage_Log_Active));
+                }
+                bool active = false;
+                Boolean.TryParse(option.Value, out active);
+                return active;
+            }
+            set
+            {
+                JsonOptionsSection oss = this.Options_GetSection(Sects.Name(SectNames.General));
+                JsonOptionsEntry option = oss.Options_GetEntry(Sects.Name(SectGeneral.Usage_Log_Active));
+                if (option == null)
+                {
+                    Settings_General_Add_UsageLogActive(oss);
+                    option = oss.Options_GetEntry(Sects.Name(SectGeneral.Usage_Log_Active));
+                }
+                option.Value = value.ToString();
+                option.Changed = System.DateTime.Now.ToString();
+            }
+        }
+
+        public bool General_ErrorLogActive
+        {
+            get
+            {
+                JsonOptionsSection oss = this.Options_GetSection(Sects.Name(SectNames.General));
+                JsonOptionsEntry option = oss.Options_GetEntry(Sects.Name(SectGeneral.Error_Log_Active));
+                if (option == null)
+                {
+                    Settings_General_Add_ErrorLogActive(oss);
+                    option = oss.Options_GetEntry(Sects.Name(SectGeneral.Error_Log_Active));
+                }
+                bool active = false;
+                Boolean.TryParse(option.Value, out active);
+                return active;
+            }
+            set
+            {
+                JsonOptionsSection oss = this.Options_GetSection(Sects.Name(SectNames.General));
+                JsonOptionsEntry option = oss.Options_GetEntry(Sects.Name(SectGeneral.Error_Log_Active));
+                if (option == null)
+                {
+                    Settings_General_Add_ErrorLogActive(oss);
+                    option = oss.Options_GetEntry(Sects.Name(SectGeneral.Error_Log_Active));
                 }
                 option.Value = value.ToString();
                 option.Changed = System.DateTime.Now.ToString();

@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Runtime.Serialization.Json;
 using System.Threading;
@@ -37,6 +40,8 @@ namespace Talsatro
         Usage_Log_Days,
         Error_Log_File,
         Error_Log_Days,
+        Usage_Log_Active,
+        Error_Log_Active,
     }
 
     /// <summary>
@@ -94,6 +99,78 @@ namespace Talsatro
         Voice_Volume,
         Voice_Rate,
     }
+
+	/// <summary>
+	/// The synthesizer frmMain speaks through, and whether a row was jumped to while another played.
+	/// </summary>
+	public class TalkingState {
+		public SpeechSynthesizer Synth = new SpeechSynthesizer();
+		public bool PlayingJumped = false;
+	}
+
+	/// <summary>
+	/// Attach Listen to SpeakCompleted, then await Successfully until that event came.
+	/// </summary>
+	public class AsyncEventListener {
+		readonly TaskCompletionSource<bool> _tcsCompleted = new TaskCompletionSource<bool>();
+		public void Listen(object sender, SpeakCompletedEventArgs e) {
+			_tcsCompleted.TrySetResult(!e.Cancelled);
+		}
+		public Task Successfully {
+			get { return _tcsCompleted.Task; }
+		}
+	}
+
+	public static class Extensions {
+		#region Words
+		static readonly Regex _rxWord = new Regex(@"\S+");
+		/// <summary>
+		/// Words are runs of characters between white space.
+		/// </summary>
+		public static int WordCount(this string sText) {
+			return _rxWord.Matches(sText).Count;
+		}
+		/// <summary>
+		/// How many words start at or before the position, so the last character's index is the
+		/// word count.
+		/// </summary>
+		public static int WordIndex(this string sText, int nCharacterPosition) {
+			int nIndex = 0;
+			for (Match m = _rxWord.Match(sText); m.Success && m.Index <= nCharacterPosition; m = m.NextMatch()) {
+				nIndex++;
+			}
+			return nIndex;
+		}
+		#endregion
+
+		#region Wave stream
+		public static void ConvertWaveStreamToWavFile(this MemoryStream msWave, string sFilepath) {
+			msWave.Position = 0;
+			using (WaveFileReader reader = new WaveFileReader(msWave)) {
+				WaveFileWriter.CreateWaveFile(sFilepath, reader);
+			}
+		}
+		public static void ConvertWaveStreamToMp3File(this MemoryStream msWave, string sFilepath) {
+			msWave.Position = 0;
+			using (WaveFileReader reader = new WaveFileReader(msWave))
+			using (LameMP3FileWriter writer = new LameMP3FileWriter(sFilepath, reader.WaveFormat, LAMEPreset.STANDARD)) {
+				reader.CopyTo(writer);
+			}
+		}
+		#endregion
+
+		/// <summary>
+		/// Index of the first row whose "status" cell holds the text, or -1.
+		/// </summary>
+		public static int GetRowIndexForStatus(this DataGridView dgv, string sStatus) {
+			for (int nRow = 0; nRow < dgv.Rows.Count; nRow++) {
+				if ((dgv.Rows[nRow].Cells["status"].Value as string) == sStatus) {
+					return nRow;
+				}
+			}
+			return -1;
+		}
+	}
 }
 
 

@@ -52,6 +52,9 @@ namespace Talsatro
 			this.toolStrip1 = new System.Windows.Forms.ToolStrip();
 			this.toolStripDropDownButton1 = new System.Windows.Forms.ToolStripDropDownButton();
 			this.MenuItem_Settings = new System.Windows.Forms.ToolStripMenuItem();
+			this.menuItem_Layout = new System.Windows.Forms.ToolStripMenuItem();
+			this.menuItem_Layout_Horizontal = new System.Windows.Forms.ToolStripMenuItem();
+			this.menuItem_Layout_Vertical = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuItem_About = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStrip7 = new System.Windows.Forms.ToolStrip();
 			this.toolButton_AddEntry = new System.Windows.Forms.ToolStripButton();
@@ -482,6 +485,7 @@ namespace Talsatro
 			this.toolStripDropDownButton1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
 			this.toolStripDropDownButton1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
 			this.MenuItem_Settings,
+			this.menuItem_Layout,
 			this.menuItem_About});
 			this.toolStripDropDownButton1.Image = Resource1.burger_menu;
 			this.toolStripDropDownButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
@@ -496,6 +500,29 @@ namespace Talsatro
 			this.MenuItem_Settings.Size = new System.Drawing.Size(116, 22);
 			this.MenuItem_Settings.Text = "Options";
 			this.MenuItem_Settings.Click += new System.EventHandler(this.menuItem_SettingsClick);
+			// 
+			// menuItem_Layout
+			// 
+			this.menuItem_Layout.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.menuItem_Layout_Horizontal,
+			this.menuItem_Layout_Vertical});
+			this.menuItem_Layout.Name = "menuItem_Layout";
+			this.menuItem_Layout.Size = new System.Drawing.Size(116, 22);
+			this.menuItem_Layout.Text = "Layout";
+			// 
+			// menuItem_Layout_Horizontal
+			// 
+			this.menuItem_Layout_Horizontal.Name = "menuItem_Layout_Horizontal";
+			this.menuItem_Layout_Horizontal.Size = new System.Drawing.Size(129, 22);
+			this.menuItem_Layout_Horizontal.Text = "Horizontal";
+			this.menuItem_Layout_Horizontal.Click += new System.EventHandler(this.menuItem_Layout_Horizontal_Click);
+			// 
+			// menuItem_Layout_Vertical
+			// 
+			this.menuItem_Layout_Vertical.Name = "menuItem_Layout_Vertical";
+			this.menuItem_Layout_Vertical.Size = new System.Drawing.Size(129, 22);
+			this.menuItem_Layout_Vertical.Text = "Vertical";
+			this.menuItem_Layout_Vertical.Click += new System.EventHandler(this.menuItem_Layout_Vertical_Click);
 			// 
 			// menuItem_About
 			// 
@@ -936,6 +963,9 @@ namespace Talsatro
 		private System.Windows.Forms.ToolStripMenuItem menuItem_SSML;
 		private System.Windows.Forms.ContextMenuStrip contextMenu_RichText;
 		private System.Windows.Forms.ToolStripMenuItem MenuItem_Settings;
+		private System.Windows.Forms.ToolStripMenuItem menuItem_Layout;
+		private System.Windows.Forms.ToolStripMenuItem menuItem_Layout_Horizontal;
+		private System.Windows.Forms.ToolStripMenuItem menuItem_Layout_Vertical;
 		private System.Windows.Forms.ToolTip toolTip1;
 		private ToolStripTrackBarItem trackBar_VoiceRate;
 		private ToolStripTrackBarItem trackBar_Volume;

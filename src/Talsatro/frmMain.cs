@@ -294,10 +294,6 @@ namespace Talsatro
 		/// </summary>
 		private async void FrmMain_Load(object sender, EventArgs e)
 		{
-			// Points Globals at the same object before AppSettings_Load, but AppSettings_Load
-			// replaces settings when it reads a file, so Globals keeps the old one.
-			Globals.settings = settings;
-
 			Trace.WriteLine("Environment.Is64BitProcess: " + Environment.Is64BitProcess);
 
 			int nColIndex = this.gridQue.Columns["order"].Index;
@@ -306,6 +302,9 @@ namespace Talsatro
 			cellHeader.SortGlyphDirection = System.Windows.Forms.SortOrder.Ascending;
 
 			AppSettings_Load();
+			// Points Globals at the loaded settings, which AppSettings_Load put in place of the
+			// defaults, so the logs follow the stored paths and flags.
+			Globals.settings = settings;
 			RecentsDropdown_Populate();
 
 			// Add our window to the Clipboard Chain
@@ -427,7 +426,7 @@ namespace Talsatro
 			}
 
 			int newRowIndex = 0;
-			if (settings.Clipboard_SplitParagraphs == true)
+			if ((settings.Clipboard_SplitParagraphs == true) && (_clipboardText.Length > 0))
 			{
 				// With splitting on, a blank line or, when enabled, a line starting in upper case
 				// begins a new row; other lines join with "\n".
@@ -511,7 +510,7 @@ namespace Talsatro
 				}
 			}
 
-			gridQue.Columns["Speak"].ToolTipText = "Enabled: " + GetEnabledRows();
+			gridQue.Columns["speak"].ToolTipText = "Enabled: " + GetEnabledRows();
 
 			toolButton_RemoveEntry.Enabled = true;
 			toolButton_Play.Enabled = true;
@@ -1045,9 +1044,10 @@ namespace Talsatro
 
 			int rowPlaying   = this.gridQue.GetRowIndexForStatus("Play");
 			int rowSelected = this.gridQue.SelectedRows[0].Index;
-			// Both cells are read with ToString, so every row must have a title and text value.
-			this.textTitle.Text = this.gridQue.Rows[rowSelected].Cells["title"].Value.ToString();
-			this.richText.Text = this.gridQue.Rows[rowSelected].Cells["text"].Value.ToString();
+			// Mono selects a row added to an empty grid before it sets the row's values, so the
+			// cells may still be empty here.
+			this.textTitle.Text = Convert.ToString(this.gridQue.Rows[rowSelected].Cells["title"].Value);
+			this.richText.Text = Convert.ToString(this.gridQue.Rows[rowSelected].Cells["text"].Value);
 			this.richText.SelectionStart = 0;
 			this.richText.ScrollToCaret();
 			this.richText.SelectionLength = 0;
@@ -1213,7 +1213,7 @@ namespace Talsatro
 			int rowCount = gridQue.Rows.Count;
 			for (int i = 0; i < rowCount; i++)
 			{
-				DataGridViewCheckBoxCell cell = gridQue.Rows[i].Cells["Speak"] as DataGridViewCheckBoxCell;
+				DataGridViewCheckBoxCell cell = gridQue.Rows[i].Cells["speak"] as DataGridViewCheckBoxCell;
 				bool bIsEnabled = Convert.ToBoolean(cell.Value);
 				if (bIsEnabled == false)
 				{
@@ -1295,7 +1295,7 @@ namespace Talsatro
 			int rowCount = gridQue.Rows.Count;
 			for (int i = 0; i < rowCount; i++)
 			{
-				DataGridViewCheckBoxCell spkCell = gridQue.Rows[i].Cells["Speak"] as DataGridViewCheckBoxCell;
+				DataGridViewCheckBoxCell spkCell = gridQue.Rows[i].Cells["speak"] as DataGridViewCheckBoxCell;
 				bool bIsEnabled = Convert.ToBoolean(spkCell.Value);
 				if (bIsEnabled == false)
 				{
@@ -1624,6 +1624,7 @@ namespace Talsatro
 		void TalkingState_Load()
 		{
 			talking = new TalkingState();
+			talking.Synth.SpeakStarted += new EventHandler<SpeakStartedEventArgs>(talking_SpeakStarted);
 			talking.Synth.SpeakProgress += new EventHandler<SpeakProgressEventArgs>(talking_SpeakProgress);
 			talking.Synth.SpeakCompleted += new EventHandler<SpeakCompletedEventArgs>(talking_SpeakCompleted);
 
@@ -1905,7 +1906,7 @@ namespace Talsatro
 			// Values follow the column order: speak, play, title, text, date, status, action,
 			// markup, select, order.
 			nRowIndex = gridQue.Rows.Add("true", Resource1.control_blank_blue, sTitle, sText, sDateTime, "Ready", "", "false", nOrderIndex);
-			Cell_SetEnabled(gridQue.Rows[nRowIndex].Cells["Speak"], settings.Playlist_IsContinuousPlay);
+			Cell_SetEnabled(gridQue.Rows[nRowIndex].Cells["speak"], settings.Playlist_IsContinuousPlay);
 			return nRowIndex;
 		}
 
@@ -1929,7 +1930,7 @@ namespace Talsatro
 			int rowCount = this.gridQue.Rows.Count;
 			for (int row = 0; row < rowCount; row++)
 			{
-				DataGridViewCheckBoxCell cell = (DataGridViewCheckBoxCell)gridQue.Rows[row].Cells["Speak"];
+				DataGridViewCheckBoxCell cell = (DataGridViewCheckBoxCell)gridQue.Rows[row].Cells["speak"];
 				if (Convert.ToBoolean(cell.Value) == true)
 				{
 					rowsEnabled++;
@@ -1983,6 +1984,7 @@ namespace Talsatro
 				int rowPlaying = GetNextEnabledRow(rowEnabled);
 				if (rowPlaying != -1)
 				{
+					this.gridQue.ClearSelection();
 					this.gridQue.Rows[rowPlaying].Selected = true;
 					this.gridQue.FirstDisplayedScrollingRowIndex = rowPlaying;
 					Gen_Play_Click();
@@ -2012,7 +2014,7 @@ namespace Talsatro
 				this.toolButton_Save.Enabled = false;
 			}
 
-			gridQue.Columns["Speak"].ToolTipText = "Enabled: " + GetEnabledRows();
+			gridQue.Columns["speak"].ToolTipText = "Enabled: " + GetEnabledRows();
 		}
 
 		/// <summary>
@@ -2102,6 +2104,7 @@ namespace Talsatro
 					{
 						if (rowB != rowA)
 						{
+							this.gridQue.ClearSelection();
 							this.gridQue.Rows[rowB].Selected = true;
 							this.gridQue.FirstDisplayedScrollingRowIndex = rowB;
 						}
@@ -2165,7 +2168,7 @@ namespace Talsatro
 			int rowCount = this.gridQue.Rows.Count;
 			for (int row = startingRow; row < rowCount; row++)
 			{
-				DataGridViewCheckBoxCell cell = (DataGridViewCheckBoxCell)gridQue.Rows[row].Cells["Speak"];
+				DataGridViewCheckBoxCell cell = (DataGridViewCheckBoxCell)gridQue.Rows[row].Cells["speak"];
 				if (Convert.ToBoolean(cell.Value) == true)
 				{
 					retVal = row;
@@ -2252,6 +2255,7 @@ namespace Talsatro
 				if (item.Select == true)
 				{
 					this.gridQue.FirstDisplayedScrollingRowIndex = newRowIndex;
+					this.gridQue.ClearSelection();
 					this.gridQue.Rows[newRowIndex].Selected = true;
 				}
 			}

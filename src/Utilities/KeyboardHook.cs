@@ -174,8 +174,9 @@ namespace Utilities
 
       public Window()
       {
-        // Default CreateParams give an invisible window that exists only to receive WM_HOTKEY.
-        this.CreateHandle(new CreateParams());
+        // Default CreateParams give an invisible window that exists only to receive WM_HOTKEY;
+        // Mono's X11 driver needs its caption set, if only to an empty one.
+        this.CreateHandle(new CreateParams() { Caption = "" });
       }
 
       protected override void WndProc(ref Message m)

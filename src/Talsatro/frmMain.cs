@@ -1905,7 +1905,7 @@ namespace Talsatro
 			int nOrderIndex = this.gridQue.Rows.Count;
 			// Values follow the column order: speak, play, title, text, date, status, action,
 			// markup, select, order.
-			nRowIndex = gridQue.Rows.Add("true", Resource1.control_blank_blue, sTitle, sText, sDateTime, "Ready", "", "false", nOrderIndex);
+			nRowIndex = gridQue.Rows.Add("true", Resource1.control_blank_blue, sTitle, sText, sDateTime, "Ready", "", "false", "false", nOrderIndex);
 			Cell_SetEnabled(gridQue.Rows[nRowIndex].Cells["speak"], settings.Playlist_IsContinuousPlay);
 			return nRowIndex;
 		}

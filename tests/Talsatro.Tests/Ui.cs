@@ -137,9 +137,12 @@ namespace Talsatro.Tests {
 		public static string Cell(int row, string column) {
 			return On(() => Convert.ToString(Grid.Rows[row].Cells[column].Value));
 		}
-		/// <summary>Adds a row as a user does: text in the text area, then Add.</summary>
+		/// <summary>Adds a row as a user does: title and text typed in, then Add.</summary>
 		public static void AddRow(string text) {
-			On(() => Get<RichTextBox>(Main, "richText").Text = text);
+			On(() => {
+				Get<TextBox>(Main, "textTitle").Text = text;
+				Get<RichTextBox>(Main, "richText").Text = text;
+			});
 			Click("toolButton_AddEntry");
 		}
 		public static void Select(int row) {

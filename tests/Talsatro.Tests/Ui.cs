@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -26,6 +27,11 @@ namespace Talsatro.Tests {
 		static Ui() {
 			// No test touches the user's settings: the program keeps them under XDG_DATA_HOME.
 			Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataDir);
+			// A window manager, as on a desktop: Mono minimizes a window only through one.
+			ProcessStartInfo wm = new ProcessStartInfo("openbox");
+			wm.UseShellExecute = false;
+			wm.RedirectStandardOutput = wm.RedirectStandardError = true;
+			Process.Start(wm);
 			Thread thread = new Thread(delegate () {
 				Application.ThreadException += delegate (object sender, ThreadExceptionEventArgs e) {
 					lock (_errors) _errors.Add(e.Exception);
@@ -99,6 +105,16 @@ namespace Talsatro.Tests {
 				_errors.Clear();
 			}
 			Assert.Empty(errors.Select(e => e.ToString()));
+		}
+
+		/// <summary>Runs the program once, then changes the settings it stored.</summary>
+		public static void StoreSettings(Action<JsonAppSettings> edit) {
+			Start();
+			Close();
+			string path = Path.Combine(JsonUtil.AppSettings_GetDirPath(), "Settings.json");
+			JsonAppSettings stored = (JsonAppSettings)JsonUtil.ReadToObject(File.ReadAllText(path, Encoding.UTF8), typeof(JsonAppSettings));
+			edit(stored);
+			File.WriteAllText(path, JsonUtil.WriteFromObject(stored, typeof(JsonAppSettings)), Encoding.UTF8);
 		}
 
 		#region Acting on the UI thread

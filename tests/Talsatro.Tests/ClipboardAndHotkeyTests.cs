@@ -1,0 +1,81 @@
+using System;
+using System.Diagnostics;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Talsatro.Tests {
+	/// <summary>Another X client copies text and presses keys, as a user's programs do.</summary>
+	public class ClipboardAndHotkeyTests : IDisposable {
+		public void Dispose() {
+			foreach (Process p in Process.GetProcessesByName("xclip")) p.Kill();
+		}
+
+		static void Run(string program, string arguments, string input = null) {
+			ProcessStartInfo psi = new ProcessStartInfo(program, arguments);
+			psi.UseShellExecute = false;
+			psi.RedirectStandardInput = true;
+			psi.RedirectStandardOutput = true;
+			using (Process p = Process.Start(psi)) {
+				if (input != null) p.StandardInput.Write(input);
+				p.StandardInput.Close();
+				if (program != "xclip") p.WaitForExit();
+			}
+		}
+
+		/// <summary>xclip serves the clipboard until it is ended.</summary>
+		static void Copy(string text) {
+			Run("xclip", "-selection clipboard", text);
+		}
+
+		[Fact]
+		public void CopiedParagraphsBecomeRowsAndAreSpoken() {
+			Ui.Start();
+			Copy("First paragraph.\n\nSecond paragraph,\nstill second.\n\nThird paragraph.");
+			Ui.WaitFor(() => Ui.Grid.Rows.Count == 3);
+			Assert.Equal("Second paragraph,\nstill second.", Ui.Cell(1, "text"));
+			Ui.WaitFor(() => Ui.Cell(0, "status") == "Play");
+			Ui.Close();
+		}
+
+		[Fact]
+		public void CopiedTextIsCutWhileLimited() {
+			Ui.Start();
+			Copy(new string('a', 300));
+			Ui.WaitFor(() => Ui.Grid.Rows.Count == 1);
+			Assert.Equal(148, Ui.Cell(0, "text").Length);
+			Ui.Close();
+		}
+
+		[Fact]
+		public void WithMonitoringDisabledByItsHotkeyNothingIsAdded() {
+			// X keeps Ctrl+Alt+F1..F12 for itself, so these are set to other keys.
+			Ui.StoreSettings(s => {
+				s.Options_GetSection("Clipboard").Options_GetEntry("Disable Monitoring").Value = "Ctrl+Alt+D";
+				s.Options_GetSection("Clipboard").Options_GetEntry("Enable Monitoring").Value = "Ctrl+Alt+E";
+			});
+			Ui.Start(false);
+			Run("xdotool", "key ctrl+alt+d");
+			Ui.WaitFor(() => !frmMain.settings.Clipboard_Monitor);
+			Copy("Not for the playlist.");
+			System.Threading.Thread.Sleep(1500);
+			Assert.Equal(0, Ui.On(() => Ui.Grid.Rows.Count));
+			Run("xdotool", "key ctrl+alt+e");
+			Ui.WaitFor(() => frmMain.settings.Clipboard_Monitor);
+			Ui.Close();
+		}
+
+		[Fact]
+		public void PlayHotkeyStartsTheSelectedRowAndMinimizeHotkeyMinimizes() {
+			frmMain main = Ui.Start();
+			Ui.AddRow("Started by its hot-key.");
+			Ui.Select(0);
+			Run("xdotool", "key ctrl+alt+p");
+			Ui.WaitFor(() => Ui.Cell(0, "status") == "Play");
+			Run("xdotool", "key ctrl+alt+h");
+			Ui.WaitFor(() => main.WindowState == FormWindowState.Minimized);
+			Run("xdotool", "key ctrl+alt+s");
+			Ui.WaitFor(() => main.WindowState == FormWindowState.Normal);
+			Ui.Close();
+		}
+	}
+}

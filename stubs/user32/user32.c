@@ -4,6 +4,7 @@
  * for DllImport("user32.dll").
  *  - RegisterHotKey / UnregisterHotKey grab and ungrab the key on the root window.
  *  - SetClipboardViewer / ChangeClipboardChain watch the owner of the CLIPBOARD selection.
+ *    Keys let go while a hot-key holds the keyboard go on to the focused window.
  *  - One thread reads this library's own X connection and hands WM_HOTKEY and WM_DRAWCLIPBOARD
  *    to the window handle as Mono's X11 driver takes a posted message: a ClientMessage of type
  *    _SWF_PostMessageAtom with data.l = { hwnd, message, wParam, lParam }. SendMessage forwards
@@ -80,6 +81,19 @@ static void *EventThread(void *arg)
 					HotKey *h = &hotkeys[i];
 					if (h->used && h->code == ev.xkey.keycode && h->xmods == state)
 						Post(h->hwnd, WM_HOTKEY, h->id, (long)(h->vk << 16 | h->mods));
+				}
+			} else if (ev.type == KeyRelease) {
+				/* Keys let go while a hot-key holds the keyboard (its modifiers, most often) are
+				   handed on to the focused window, which saw them pressed. */
+				Window focus;
+				int revert, bHotKey = 0;
+				for (int i = 0; i < MAX_HOTKEYS; i++)
+					bHotKey |= (hotkeys[i].used && hotkeys[i].code == ev.xkey.keycode);
+				XGetInputFocus(dpy, &focus, &revert);
+				if (!bHotKey && focus != None && focus != PointerRoot) {
+					ev.xkey.window = focus;
+					XSendEvent(dpy, focus, False, KeyReleaseMask, &ev);
+					XFlush(dpy);
 				}
 			} else if (ev.type == nFixesEvent + XFixesSelectionNotify && viewer) {
 				Post(viewer, WM_DRAWCLIPBOARD, 0, 0);

@@ -64,13 +64,25 @@ namespace Talsatro.Tests {
 			Ui.Close();
 		}
 
+		static void ClickRow(int row) {
+			System.Drawing.Point p = Ui.On(() => Ui.Grid.PointToScreen(Ui.Grid.GetCellDisplayRectangle(2, row, true).Location));
+			Run("xdotool", "mousemove " + (p.X + 5) + " " + (p.Y + 5) + " click 1");
+			Ui.WaitFor(() => Ui.Grid.Rows[row].Selected);
+		}
+
 		[Fact]
 		public void PlayHotkeyStartsTheSelectedRowAndMinimizeHotkeyMinimizes() {
 			frmMain main = Ui.Start();
 			Ui.AddRow("Started by its hot-key.");
-			Ui.Select(0);
+			Ui.AddRow("Clicked after it.");
+			ClickRow(0);
 			Run("xdotool", "key ctrl+alt+p");
 			Ui.WaitFor(() => Ui.Cell(0, "status") == "Play");
+			Run("xdotool", "key ctrl+alt+p");
+			Ui.WaitFor(() => Ui.Cell(0, "status") == "Pause");
+			// The hot-key's modifiers are let go in the main window too: a click selects one row.
+			ClickRow(1);
+			Ui.WaitFor(() => Ui.Grid.SelectedRows.Count == 1 && Ui.Grid.SelectedRows[0].Index == 1);
 			Run("xdotool", "key ctrl+alt+h");
 			Ui.WaitFor(() => main.WindowState == FormWindowState.Minimized);
 			Run("xdotool", "key ctrl+alt+s");

@@ -24,13 +24,8 @@ namespace Talsatro {
 		private void textBox1_KeyDown(object sender, KeyEventArgs e) {
 			e.SuppressKeyPress = true;
 			if (e.KeyCode == Keys.Enter) {
-				Control popup = Parent;
-				while ((popup != null) && !(popup is ToolStripDropDown)) {
-					popup = popup.Parent;
-				}
-				if (popup != null) {
-					((ToolStripDropDown)popup).Close();
-				}
+				// The popup hosting this control; Close() tells it to commit.
+				((ToolStripDropDown)Parent).Close();
 				return;
 			}
 			string sVal = "";

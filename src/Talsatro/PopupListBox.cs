@@ -38,13 +38,8 @@ namespace Talsatro {
 		private void Choose() {
 			if (listBox1.SelectedItem == null) return;
 			Selected = (string)listBox1.SelectedItem;
-			Control popup = Parent;
-			while ((popup != null) && !(popup is ToolStripDropDown)) {
-				popup = popup.Parent;
-			}
-			if (popup != null) {
-				((ToolStripDropDown)popup).Close();
-			}
+			// The popup hosting this control; Close() tells it to commit.
+			((ToolStripDropDown)Parent).Close();
 		}
 		#endregion
 	}

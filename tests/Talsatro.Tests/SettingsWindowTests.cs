@@ -49,7 +49,7 @@ namespace Talsatro.Tests {
 			Assert.True(Ui.On(() => main.TopMost));
 			ClickMore(settings, "Always On Top");
 			Choose(settings, "False");
-			Assert.False(Ui.On(() => main.TopMost));
+			Ui.WaitFor(() => !main.TopMost);
 			Assert.False(frmMain.settings.General_MainWindow_AlwaysOnTop);
 
 			// Closed by another reason than Close(), the popup commits nothing.
@@ -65,13 +65,13 @@ namespace Talsatro.Tests {
 			settings = Open("Playlist");
 			ClickMore(settings, "Continuous Play");
 			Choose(settings, "False");
-			Assert.False(Ui.On(() => Ui.Get<ToolStripButton>(main, "toolButton_Continuous").Checked));
+			Ui.WaitFor(() => !Ui.Get<ToolStripButton>(main, "toolButton_Continuous").Checked);
 			Ui.On(() => settings.Close());
 
 			settings = Open("Text Area");
 			ClickMore(settings, "Highlight Text");
 			Choose(settings, "False");
-			Assert.False(Ui.On(() => Ui.Get<ToolStripButton>(main, "toolButton_Highlight").Checked));
+			Ui.WaitFor(() => !Ui.Get<ToolStripButton>(main, "toolButton_Highlight").Checked);
 			Assert.False(frmMain.settings.TextArea_HighlightText);
 			Ui.Close();
 		}

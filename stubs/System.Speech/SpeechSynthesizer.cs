@@ -68,7 +68,7 @@ namespace System.Speech.Synthesis {
 		public int CharacterCount { get; private set; }
 	}
 
-	public class SpeechSynthesizer : IDisposable {
+	public class SpeechSynthesizer {
 		#region Fields
 		// Words outside the tags: a tag match is skipped, a word match is reported.
 		static readonly Regex _rxWords = new Regex(@"<[^>]*>|[^\s<]+");
@@ -379,10 +379,5 @@ namespace System.Speech.Synthesis {
 			_context.Post(callback, null);
 		}
 		#endregion
-
-		public void Dispose() {
-			SpeakAsyncCancelAll();
-			SetOutputToDefaultAudioDevice();
-		}
 	}
 }

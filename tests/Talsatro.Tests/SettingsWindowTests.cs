@@ -10,7 +10,8 @@ namespace Talsatro.Tests {
 		static frmSettings Open(string section) {
 			Ui.Click("MenuItem_Settings");
 			frmSettings settings = Ui.Get<frmSettings>(Ui.Main, "frm_Settings");
-			Ui.WaitFor(() => Ui.Get<bool>(settings, "_loaded"));
+			// A popup opened before the window manager has activated the window would close again.
+			Ui.WaitFor(() => Ui.Get<bool>(settings, "_loaded") && Form.ActiveForm == settings);
 			ListView list = Ui.Get<ListView>(settings, "listView1");
 			Ui.On(() => list.Items.Cast<ListViewItem>().First(i => i.Text == section).Selected = true);
 			Ui.WaitFor(() => Grid(settings).Rows.Count > 0 && (string)Grid(settings).Rows[0].Cells["section"].Value == section);

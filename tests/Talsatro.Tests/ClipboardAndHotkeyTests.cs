@@ -38,6 +38,19 @@ namespace Talsatro.Tests {
 		}
 
 		[Fact]
+		public void WithoutContinuousPlayACopyJumpsFromTheRowBeingSpoken() {
+			Ui.Start();
+			Ui.Click("toolButton_Continuous");
+			Assert.False(frmMain.settings.Playlist_IsContinuousPlay);
+			Ui.AddRow("This long row is being spoken when another text is copied and jumped to.");
+			Ui.Click("toolButton_Play");
+			Copy("Jumped to.");
+			Ui.WaitFor(() => Ui.Grid.Rows.Count == 2 && Ui.Cell(1, "status") == "Play");
+			Assert.Equal("Stop", Ui.Cell(0, "status"));
+			Ui.Close();
+		}
+
+		[Fact]
 		public void CopiedTextIsCutWhileLimited() {
 			Ui.Start();
 			Copy(new string('a', 300));

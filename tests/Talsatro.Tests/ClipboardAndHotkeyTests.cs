@@ -10,21 +10,16 @@ namespace Talsatro.Tests {
 			foreach (Process p in Process.GetProcessesByName("xclip")) p.Kill();
 		}
 
-		static void Run(string program, string arguments, string input = null) {
-			ProcessStartInfo psi = new ProcessStartInfo(program, arguments);
+		/// <summary>xclip serves the clipboard until it is ended.</summary>
+		static void Copy(string text) {
+			ProcessStartInfo psi = new ProcessStartInfo("xclip", "-selection clipboard");
 			psi.UseShellExecute = false;
 			psi.RedirectStandardInput = true;
 			psi.RedirectStandardOutput = true;
 			using (Process p = Process.Start(psi)) {
-				if (input != null) p.StandardInput.Write(input);
+				p.StandardInput.Write(text);
 				p.StandardInput.Close();
-				if (program != "xclip") p.WaitForExit();
 			}
-		}
-
-		/// <summary>xclip serves the clipboard until it is ended.</summary>
-		static void Copy(string text) {
-			Run("xclip", "-selection clipboard", text);
 		}
 
 		[Fact]
@@ -67,19 +62,19 @@ namespace Talsatro.Tests {
 				s.Options_GetSection("Clipboard").Options_GetEntry("Enable Monitoring").Value = "Ctrl+Alt+E";
 			});
 			Ui.Start(false);
-			Run("xdotool", "key ctrl+alt+d");
+			Ui.Xdotool("key ctrl+alt+d");
 			Ui.WaitFor(() => !frmMain.settings.Clipboard_Monitor);
 			Copy("Not for the playlist.");
 			System.Threading.Thread.Sleep(1500);
 			Assert.Equal(0, Ui.On(() => Ui.Grid.Rows.Count));
-			Run("xdotool", "key ctrl+alt+e");
+			Ui.Xdotool("key ctrl+alt+e");
 			Ui.WaitFor(() => frmMain.settings.Clipboard_Monitor);
 			Ui.Close();
 		}
 
 		static void ClickRow(int row) {
 			System.Drawing.Point p = Ui.On(() => Ui.Grid.PointToScreen(Ui.Grid.GetCellDisplayRectangle(2, row, true).Location));
-			Run("xdotool", "mousemove " + (p.X + 5) + " " + (p.Y + 5) + " click 1");
+			Ui.ClickAt(new System.Drawing.Point(p.X + 5, p.Y + 5));
 			Ui.WaitFor(() => Ui.Grid.Rows[row].Selected);
 		}
 
@@ -89,16 +84,16 @@ namespace Talsatro.Tests {
 			Ui.AddRow("Started by its hot-key.");
 			Ui.AddRow("Clicked after it.");
 			ClickRow(0);
-			Run("xdotool", "key ctrl+alt+p");
+			Ui.Xdotool("key ctrl+alt+p");
 			Ui.WaitFor(() => Ui.Cell(0, "status") == "Play");
-			Run("xdotool", "key ctrl+alt+p");
+			Ui.Xdotool("key ctrl+alt+p");
 			Ui.WaitFor(() => Ui.Cell(0, "status") == "Pause");
 			// The hot-key's modifiers are let go in the main window too: a click selects one row.
 			ClickRow(1);
 			Ui.WaitFor(() => Ui.Grid.SelectedRows.Count == 1 && Ui.Grid.SelectedRows[0].Index == 1);
-			Run("xdotool", "key ctrl+alt+h");
+			Ui.Xdotool("key ctrl+alt+h");
 			Ui.WaitFor(() => main.WindowState == FormWindowState.Minimized);
-			Run("xdotool", "key ctrl+alt+s");
+			Ui.Xdotool("key ctrl+alt+s");
 			Ui.WaitFor(() => main.WindowState == FormWindowState.Normal);
 			Ui.Close();
 		}

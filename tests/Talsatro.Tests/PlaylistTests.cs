@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -118,17 +117,17 @@ namespace Talsatro.Tests {
 			Ui.AddRow("Alpha");
 			Ui.AddRow("Bravo");
 			System.Drawing.Point header = Ui.On(() => Ui.Grid.PointToScreen(Ui.Grid.GetCellDisplayRectangle(2, -1, true).Location));
-			string click = "mousemove " + (header.X + 5) + " " + (header.Y + 5) + " click 1";
-			Process.Start("xdotool", click).WaitForExit();
+			header.Offset(5, 5);
+			Ui.ClickAt(header);
 			Ui.WaitFor(() => Column("title")[0] == "Alpha");
 			Assert.Equal(new[] { "Alpha", "Bravo", "Charlie" }, Column("title"));
 			System.Threading.Thread.Sleep(600);
-			Process.Start("xdotool", click).WaitForExit();
+			Ui.ClickAt(header);
 			Ui.WaitFor(() => Column("title")[0] == "Charlie");
 			Assert.Equal(new[] { "Charlie", "Bravo", "Alpha" }, Column("title"));
 			System.Threading.Thread.Sleep(600);
 			// The next click that sorts ascending again goes back to playlist order.
-			Process.Start("xdotool", click).WaitForExit();
+			Ui.ClickAt(header);
 			Ui.WaitFor(() => Column("title")[1] == "Alpha");
 			Assert.Equal(new[] { "Charlie", "Alpha", "Bravo" }, Column("title"));
 			Ui.Close();
@@ -140,8 +139,8 @@ namespace Talsatro.Tests {
 			Ui.Select(0);
 			RichTextBox text = Ui.Get<RichTextBox>(main, "richText");
 			System.Drawing.Point end = Ui.On(() => text.PointToScreen(new System.Drawing.Point(text.Width - 10, text.Height - 10)));
-			Process.Start("xdotool", "mousemove " + end.X + " " + end.Y + " click 1").WaitForExit();
-			Process.Start("xdotool", "key ctrl+End type --delay 20 \" and more\"").WaitForExit();
+			Ui.ClickAt(end);
+			Ui.Xdotool("key ctrl+End type --delay 20 \" and more\"");
 			Ui.WaitFor(() => Ui.Get<ToolStripButton>(main, "toolButton_UpdateEntry").Enabled && text.Text == "Old text and more");
 			Ui.Click("toolButton_UpdateEntry");
 			Assert.Equal("Old text and more", Ui.Cell(0, "text"));

@@ -169,6 +169,16 @@ namespace Talsatro.Tests {
 		}
 		#endregion
 
+		#region The user's hands
+		/// <summary>Keys and mouse through the X server, as a user's are.</summary>
+		public static void Xdotool(string arguments) {
+			Process.Start("xdotool", arguments).WaitForExit();
+		}
+		public static void ClickAt(System.Drawing.Point p) {
+			Xdotool("mousemove " + p.X + " " + p.Y + " click 1");
+		}
+		#endregion
+
 		#region Modal windows
 		public static Form WaitForWindow(string title) {
 			Form form = null;

@@ -293,9 +293,11 @@ namespace System.Speech.Synthesis {
 			byte[] wav = Render(prompt);
 			if (wav == null) return false;
 			// espeak-ng streams its WAV, so the header's sizes are not filled in: the samples are
-			// all that follows the data chunk's header.
-			int nChannels = BitConverter.ToInt16(wav, 22);
-			int nSampleRate = BitConverter.ToInt32(wav, 24);
+			// all that follows the data chunk's header. For an empty text it writes nothing at
+			// all: no samples, in its own format (mono, 22050 Hz).
+			bool bHeader = (wav.Length >= 44);
+			int nChannels = bHeader ? BitConverter.ToInt16(wav, 22) : 1;
+			int nSampleRate = bHeader ? BitConverter.ToInt32(wav, 24) : 22050;
 			int nData = 12;
 			while (nData + 8 <= wav.Length && Encoding.ASCII.GetString(wav, nData, 4) != "data") {
 				nData += 8 + BitConverter.ToInt32(wav, nData + 4);
@@ -339,7 +341,8 @@ namespace System.Speech.Synthesis {
 		}
 
 		/// <summary>
-		/// espeak-ng's WAV for the prompt, or null when it was cancelled meanwhile.
+		/// espeak-ng's WAV for the prompt (empty when it renders nothing), or null when it was
+		/// cancelled meanwhile.
 		/// </summary>
 		byte[] Render(Prompt prompt) {
 			StringBuilder args = new StringBuilder("--stdout --stdin");
@@ -370,7 +373,7 @@ namespace System.Speech.Synthesis {
 			lock (_oLock) {
 				_espeak = null;
 				p.Dispose();
-				if (prompt.bCancelled || ms.Length < 44) return null;
+				if (prompt.bCancelled) return null;
 			}
 			return ms.ToArray();
 		}

@@ -4,6 +4,9 @@
  * for DllImport("user32.dll").
  *  - RegisterHotKey / UnregisterHotKey grab and ungrab the key on the root window.
  *  - SetClipboardViewer / ChangeClipboardChain watch the owner of the CLIPBOARD selection.
+ *    One copy may set the owner several times (a Mono program sets it once per format), so
+ *    owner changes that come less than CLIPBOARD_QUIET_MS apart give one WM_DRAWCLIPBOARD,
+ *    posted once they have stopped for that long, as Windows sends one per change of content.
  *    Keys let go while a hot-key holds the keyboard go on to the focused window.
  *  - One thread reads this library's own X connection and hands WM_HOTKEY and WM_DRAWCLIPBOARD
  *    to the window handle as Mono's X11 driver takes a posted message: a ClientMessage of type
@@ -16,10 +19,12 @@
 #include <poll.h>
 #include <pthread.h>
 #include <stdint.h>
+#include <time.h>
 
 #define WM_DRAWCLIPBOARD 0x0308
 #define WM_HOTKEY 0x0312
 #define MAX_HOTKEYS 64
+#define CLIPBOARD_QUIET_MS 200
 
 typedef struct {
 	int used;
@@ -38,6 +43,7 @@ static int nFixesEvent, nFixesError;
 static HotKey hotkeys[MAX_HOTKEYS];
 static intptr_t viewer;
 static int bXError;
+static long long nClipboardDue; /* when to post WM_DRAWCLIPBOARD, in NowMs(); 0: none pending */
 static XErrorHandler prevHandler;
 
 /* Lock and Num Lock must not stop a hot-key, so each grab is made with and without them. */
@@ -64,6 +70,13 @@ static void Post(intptr_t hwnd, long msg, long wParam, long lParam)
 	ev.xclient.data.l[3] = lParam;
 	XSendEvent(dpy, (Window)hwnd, False, 0, &ev);
 	XFlush(dpy);
+}
+
+static long long NowMs(void)
+{
+	struct timespec t;
+	clock_gettime(CLOCK_MONOTONIC, &t);
+	return t.tv_sec * 1000LL + t.tv_nsec / 1000000;
 }
 
 static void *EventThread(void *arg)
@@ -96,8 +109,13 @@ static void *EventThread(void *arg)
 					XFlush(dpy);
 				}
 			} else if (ev.type == nFixesEvent + XFixesSelectionNotify && viewer) {
-				Post(viewer, WM_DRAWCLIPBOARD, 0, 0);
+				nClipboardDue = NowMs() + CLIPBOARD_QUIET_MS;
 			}
+		}
+		if (nClipboardDue && NowMs() >= nClipboardDue) {
+			nClipboardDue = 0;
+			if (viewer)
+				Post(viewer, WM_DRAWCLIPBOARD, 0, 0);
 		}
 		pthread_mutex_unlock(&mtx);
 		poll(&pfd, 1, 100);

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -29,6 +30,16 @@ namespace Talsatro.Tests {
 			Ui.WaitFor(() => Ui.Grid.Rows.Count == 3);
 			Assert.Equal("Second paragraph,\nstill second.", Ui.Cell(1, "text"));
 			Ui.WaitFor(() => Ui.Cell(0, "status") == "Play");
+			Ui.Close();
+		}
+
+		[Fact]
+		public void ACopyMadeByTheProgramItselfIsQueuedOnce() {
+			Ui.Start();
+			Ui.On(() => Clipboard.SetText("Copied by code."));
+			Ui.WaitFor(() => Ui.Grid.Rows.Count > 0);
+			Thread.Sleep(1500);
+			Assert.Equal(1, Ui.On(() => Ui.Grid.Rows.Count));
 			Ui.Close();
 		}
 
@@ -65,7 +76,7 @@ namespace Talsatro.Tests {
 			Ui.Xdotool("key ctrl+alt+d");
 			Ui.WaitFor(() => !frmMain.settings.Clipboard_Monitor);
 			Copy("Not for the playlist.");
-			System.Threading.Thread.Sleep(1500);
+			Thread.Sleep(1500);
 			Assert.Equal(0, Ui.On(() => Ui.Grid.Rows.Count));
 			Ui.Xdotool("key ctrl+alt+e");
 			Ui.WaitFor(() => frmMain.settings.Clipboard_Monitor);

@@ -40,6 +40,21 @@ namespace Talsatro.Tests {
 		}
 
 		[Fact]
+		public void AnEmptyRowSavesAsAnEmptyWavAndAsMp3AndPlayGoesOnAfter() {
+			Ui.Start();
+			Ui.AddRow("");
+			string dir = Directory.CreateDirectory(Path.Combine(Ui.DataDir, "out")).FullName;
+			Assert.Equal(44, SaveRow(0, Path.Combine(dir, "empty.wav"), 1).Length);
+			SaveRow(0, Path.Combine(dir, "empty.mp3"), 2);
+			Ui.AddRow("Spoken after the empty save.");
+			Ui.Select(1);
+			Ui.Click("toolButton_Play");
+			Assert.Equal("Play", Ui.Cell(1, "status"));
+			Ui.WaitFor(() => Ui.Cell(1, "status") == "Stop");
+			Ui.Close();
+		}
+
+		[Fact]
 		public void SaveAllAsTextWritesTheTickedRowsOneLineEach() {
 			frmMain main = Ui.Start();
 			Ui.AddRow("First row.");

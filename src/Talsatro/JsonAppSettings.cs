@@ -38,9 +38,8 @@ namespace Talsatro
         public List<JsonOptionsSection> Options = new List<JsonOptionsSection>(); 
 
         /// <summary>
-        /// Builds a settings object with every default section and entry. Only
-        /// Error_Log_Rotated_Last gets a starting timestamp; Usage_Log_Rotated_Last stays null
-        /// until something assigns it.
+        /// Builds a settings object with every default section and entry; both logs count as
+        /// rotated now.
         /// </summary>
         public JsonAppSettings()
         {
@@ -49,6 +48,7 @@ namespace Talsatro
             // Stored as text in the current culture's date format. Code that parses it back must
             // use the same culture, or the parse can fail after a regional settings change.
             this.Error_Log_Rotated_Last = System.DateTime.Now.ToString();
+            this.Usage_Log_Rotated_Last = this.Error_Log_Rotated_Last;
             this.Main_Window_Horizontal = new JsonMainWindow();
             this.Main_Window_Vertical = new JsonMainWindow();
             this.Settings_Window = new JsonSettingsWindow();

@@ -576,6 +576,7 @@ namespace Talsatro
 			DataGridViewRow dgvC = this.gridQue.Rows[rowB];
 			dgvC.Cells["order"].Value = newRowOrder + 1;
 
+			this.gridQue.ClearSelection();
 			dgvC.Selected = true;
 			gridQue.FirstDisplayedScrollingRowIndex = rowB;
 			}
@@ -608,6 +609,7 @@ namespace Talsatro
 				DataGridViewRow dgvC = this.gridQue.Rows[rowB];
 				dgvC.Cells["order"].Value = newRowOrder - 1;
 
+				this.gridQue.ClearSelection();
 				dgvC.Selected = true;
 				gridQue.FirstDisplayedScrollingRowIndex = rowB;
 			}
@@ -1378,7 +1380,7 @@ namespace Talsatro
 
 		private void ClearAllToolStripMenuItemClick(object sender, EventArgs e)
 		{
-			contextMenu_Logging.Items.Clear();
+			listBox_Logging.Items.Clear();
 		}
 
 		#endregion
@@ -1401,8 +1403,17 @@ namespace Talsatro
 					// queued.
 					if ((settings.Clipboard_Monitor == true) && (_loaded == true))
 					{
-						IDataObject iData = Clipboard.GetDataObject();
-						if (iData.GetDataPresent(DataFormats.Text))
+						IDataObject iData = null;
+						try
+						{
+							iData = Clipboard.GetDataObject();
+						}
+						catch (ExecutionEngineException ex)
+						{
+							// Mono cannot read some copies (an image, say) and counts them as no text.
+							Trace.WriteLine("Clipboard.GetDataObject: " + ex.Message);
+						}
+						if ((iData != null) && iData.GetDataPresent(DataFormats.Text))
 						{
 							_clipboardText = (string)iData.GetData(DataFormats.Text);
 							// Carriage returns are removed, so the paragraph split sees only "\n"
@@ -1941,8 +1952,8 @@ namespace Talsatro
 		}
 
 		/// <summary>
-		/// After a row ends: a jump starts the newly selected row; otherwise continuous mode
-		/// removes a row marked "Remove" and plays the next enabled row.
+		/// After a row ends: a jump starts the newly selected row; otherwise a row marked "Remove"
+		/// is dropped and continuous mode plays the next enabled row.
 		/// </summary>
 		void Completed_CheckNextRow(int playingRow, int selectedRow)
 		{
@@ -1963,7 +1974,7 @@ namespace Talsatro
 
 				talking.PlayingJumped = false;
 			}
-			else if (settings.Playlist_IsContinuousPlay == true)
+			else
 			{
 				// Reads action with ToString, so every row must carry an action value; both
 				// Row_Add and import set it to an empty string.
@@ -1977,6 +1988,11 @@ namespace Talsatro
 						// candidate.
 						playingRow--;
 					}
+				}
+
+				if (settings.Playlist_IsContinuousPlay == false)
+				{
+					return;
 				}
 
 				// -1 when the finished row was the last, which GetNextEnabledRow treats as none.
@@ -2240,6 +2256,9 @@ namespace Talsatro
 			string markup = "";
 			int newRowIndex = 0;
 			int rowOrder = 0;
+			// Imported orders follow the largest order already in the grid, so the new rows sort
+			// after the existing ones.
+			int nOrderOffset = this.gridQue.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToInt32(r.Cells["order"].Value) + 1).DefaultIfEmpty(0).Max();
 			int nCount = pData.Entries.Count;
 			for (int i = 0; i < nCount; i++)
 			{
@@ -2250,7 +2269,7 @@ namespace Talsatro
 				date   = item.Date;
 				status = (item.Status == "Play") ? "Stop" : item.Status;
 				markup = Convert.ToString(item.Markup);
-				rowOrder = item.Order;
+				rowOrder = item.Order + nOrderOffset;
 				newRowIndex = this.gridQue.Rows.Add(speak, Resource1.control_stop_blue, title, text, date, status, "", markup, "", rowOrder);
 				if (item.Select == true)
 				{

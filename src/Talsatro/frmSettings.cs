@@ -401,9 +401,8 @@ namespace Talsatro {
 				s.InitialDirectory = exedir;
 				s.FileName = "ClipBoard-Speaker.log";
 			}
-			string newval = "";
-			// A cancelled dialog leaves newval empty, and that empty string is still written to
-			// the cell and the entry.
+			// A cancelled dialog keeps the old path.
+			string newval = oldval;
 			if (s.ShowDialog () == DialogResult.OK) {
 				newval = s.FileName;
 			}

@@ -1,5 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -30,6 +33,19 @@ namespace Talsatro.Tests {
 			Ui.WaitFor(() => Ui.Grid.Rows.Count == 3);
 			Assert.Equal("Second paragraph,\nstill second.", Ui.Cell(1, "text"));
 			Ui.WaitFor(() => Ui.Cell(0, "status") == "Play");
+			Ui.Close();
+		}
+
+		[Fact]
+		public void ACopiedImageIsPassedOverAndTheNextTextIsQueued() {
+			Ui.Start();
+			string png = Path.Combine(Ui.DataDir, "copied.png");
+			using (Bitmap image = new Bitmap(4, 4)) image.Save(png, ImageFormat.Png);
+			Process.Start("xclip", "-selection clipboard -t image/png -i " + png);
+			Thread.Sleep(1000);
+			Copy("After the image.");
+			Ui.WaitFor(() => Ui.Grid.Rows.Count == 1);
+			Assert.Equal("After the image.", Ui.Cell(0, "text"));
 			Ui.Close();
 		}
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Talsatro.Tests {
@@ -48,6 +49,17 @@ namespace Talsatro.Tests {
 			Ui.Close();
 			Assert.Equal("old line\n", File.ReadAllText(LogPath("old.log") + ".back"));
 			Assert.DoesNotContain("old line", File.ReadAllText(LogPath("old.log")));
+		}
+
+		[Fact]
+		public void ClearAllInTheLoggingMenuEmptiesTheLogList() {
+			frmMain main = Ui.Start();
+			ListBox log = Ui.Get<ListBox>(main, "listBox_Logging");
+			Assert.NotEqual(0, Ui.On(() => log.Items.Count));
+			Ui.Click("clearAllToolStripMenuItem");
+			Assert.Equal(0, Ui.On(() => log.Items.Count));
+			Assert.Equal(2, Ui.On(() => Ui.Get<ContextMenuStrip>(main, "contextMenu_Logging").Items.Count));
+			Ui.Close();
 		}
 	}
 }

@@ -50,11 +50,13 @@ namespace Talsatro.Tests {
 		[Fact]
 		public void ImportAppendsRowsAndKeepsTheFiveLatestFilesInRecent() {
 			Ui.Start();
-			Ui.AddRow("Mine");
-			string first = WritePlaylist("first.json", "One", "Two");
+			Ui.AddRow("Mine one");
+			Ui.AddRow("Mine two");
+			string first = WritePlaylist("first.json", "One", "Two", "Three");
 			Import(first);
-			Ui.WaitFor(() => Ui.Grid.Rows.Count == 3);
-			Assert.Equal(new[] { "Mine", "One", "Two" }, Column("text"));
+			Ui.WaitFor(() => Ui.Grid.Rows.Count == 5);
+			Assert.Equal(new[] { "Mine one", "Mine two", "One", "Two", "Three" }, Column("text"));
+			Assert.Equal(new[] { "0", "1", "2", "3", "4" }, Column("order"));
 			Assert.Equal(first, frmMain.settings.Recently_Used.Entries[0]);
 
 			string[] more = Enumerable.Range(2, 5).Select(i => WritePlaylist("list" + i + ".json", "Row" + i)).ToArray();
@@ -86,7 +88,7 @@ namespace Talsatro.Tests {
 			Ui.Click("toolButton_MoveDown");
 			Assert.Equal(new[] { "B", "A", "C" }, Column("title"));
 			Assert.Equal(new[] { "0", "1", "2" }, Column("order"));
-			Assert.Equal(1, Ui.On(() => Ui.Grid.SelectedRows[0].Index));
+			Assert.Equal(1, Ui.On(() => Ui.Grid.SelectedRows.Cast<DataGridViewRow>().Single().Index));
 			Ui.Select(2);
 			Ui.Click("toolButton_MoveUp");
 			Assert.Equal(new[] { "B", "C", "A" }, Column("title"));
@@ -94,9 +96,12 @@ namespace Talsatro.Tests {
 			Ui.Close();
 		}
 
-		[Fact]
-		public void RemovingThePlayingRowWaitsUntilItsSpeechEnds() {
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void RemovingThePlayingRowWaitsUntilItsSpeechEnds(bool continuous) {
 			Ui.Start();
+			if (!continuous) Ui.Click("toolButton_Continuous");
 			Ui.AddRow("This row is being read aloud while it is removed from the playlist.");
 			Ui.AddRow("Next row.");
 			Ui.Select(0);
@@ -108,6 +113,8 @@ namespace Talsatro.Tests {
 			});
 			Ui.WaitFor(() => Ui.Grid.Rows.Count == 1);
 			Assert.Equal("Next row.", Ui.Cell(0, "text"));
+			// Continuous play goes on to the next row; without it nothing more is spoken.
+			Assert.Equal(continuous ? "Play" : "Ready", Ui.Cell(0, "status"));
 			Ui.Close();
 		}
 		[Fact]

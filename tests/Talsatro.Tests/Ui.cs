@@ -32,6 +32,8 @@ namespace Talsatro.Tests {
 			wm.UseShellExecute = false;
 			wm.RedirectStandardOutput = wm.RedirectStandardError = true;
 			Process.Start(wm);
+			// Openbox can quit when the program's first windows come while it is still starting.
+			Thread.Sleep(1000);
 			Thread thread = new Thread(delegate () {
 				Application.ThreadException += delegate (object sender, ThreadExceptionEventArgs e) {
 					lock (_errors) _errors.Add(e.Exception);

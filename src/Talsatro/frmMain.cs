@@ -295,6 +295,17 @@ namespace Talsatro
 		private async void FrmMain_Load(object sender, EventArgs e)
 		{
 			Trace.WriteLine("Environment.Is64BitProcess: " + Environment.Is64BitProcess);
+			// For Mono, which makes a tool strip panel's rows at its first layout, and there puts a
+			// strip it widens back where the strip stood: Volume and Speed get their widths, and the
+			// panel its one row, before AppSettings_Load narrows the window. Mono also leaves the
+			// items that come back from a strip's overflow at their overflow places until the
+			// strip's next layout; toolStrip3 and toolStrip7 are laid out twice before they show.
+			toolStripContainer1.BottomToolStripPanel.SuspendLayout();
+			toolStrip4.Width = toolStrip4.PreferredSize.Width;
+			toolStrip5.Width = toolStrip5.PreferredSize.Width;
+			toolStripContainer1.BottomToolStripPanel.ResumeLayout();
+			toolStrip3.PerformLayout();
+			toolStrip7.PerformLayout();
 
 			int nColIndex = this.gridQue.Columns["order"].Index;
 			DataGridViewColumnHeaderCell cellHeader = this.gridQue.Columns[nColIndex].HeaderCell;

@@ -96,6 +96,29 @@ namespace Talsatro.Tests {
 			Ui.Close();
 		}
 
+		[Fact]
+		public void MoveUpAnswersAClickAtItsPlaceAndSpeedSitsBesideVolume() {
+			frmMain main = Ui.Start();
+			Ui.AddRow("A");
+			Ui.AddRow("B");
+			Ui.Select(1);
+			ToolStrip strip = Ui.Get<ToolStrip>(main, "toolStrip7");
+			// Move Up stands after Add, Remove, the separator and Move Down.
+			System.Drawing.Point moveUp = Ui.On(() => strip.PointToScreen(new System.Drawing.Point(
+				Ui.Get<ToolStripItem>(main, "toolStripSeparator2").Bounds.Right + Ui.Get<ToolStripItem>(main, "toolButton_MoveDown").Width + 11, strip.Height / 2)));
+			Ui.ClickAt(moveUp);
+			Ui.WaitFor(() => Ui.Cell(0, "title") == "B", 10);
+			Assert.Equal(new[] { "B", "A" }, Column("title"));
+
+			ToolStrip volume = Ui.Get<ToolStrip>(main, "toolStrip4");
+			ToolStrip speed = Ui.Get<ToolStrip>(main, "toolStrip5");
+			System.Drawing.Point volumeAt = Ui.On(() => volume.PointToScreen(System.Drawing.Point.Empty));
+			System.Drawing.Point speedAt = Ui.On(() => speed.PointToScreen(System.Drawing.Point.Empty));
+			Assert.Equal(volumeAt.Y, speedAt.Y);
+			Assert.True(speedAt.X >= volumeAt.X + Ui.On(() => volume.Width), "Speed overlaps Volume");
+			Ui.Close();
+		}
+
 		[Theory]
 		[InlineData(true)]
 		[InlineData(false)]

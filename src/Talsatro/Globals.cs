@@ -29,10 +29,10 @@ namespace Talsatro
 				try
 					{
 					sMsg = sDT + ": " + sMsg;
-					sRet = settings.General_UsageLogFilepath;
 					// A failed write is posted to the exception handler and never rethrown, so
 					// logging cannot stop the caller.
 					File.AppendAllText(settings.General_UsageLogFilepath, @sMsg + Environment.NewLine);
+					sRet = settings.General_UsageLogFilepath;
 					}
 				catch (Exception ex)
 					{
@@ -57,9 +57,9 @@ namespace Talsatro
 					{
 					try
 						{
-						sRet = settings.General_ErrorLogFilepath;
 						sMsg = sDT + ": " + sMsg;
 						File.AppendAllText(settings.General_ErrorLogFilepath, @sMsg + Environment.NewLine);
+						sRet = settings.General_ErrorLogFilepath;
 						}
 					catch (Exception ex)
 						{

@@ -791,7 +791,18 @@ namespace Talsatro
             set
             {
                 JsonOptionsSection oss = this.Options_GetSection(Sects.Name(SectNames.Playlist));
+                // A missing section or entry is added with its defaults before the value is stored.
+                if (oss == null)
+                {
+                    Populate_Settings_Playlist();
+                    oss = this.Options_GetSection(Sects.Name(SectNames.Playlist));
+                }
                 JsonOptionsEntry option = oss.Options_GetEntry(Sects.Name(SectPlaylist.Continuous_Play));
+                if (option == null)
+                {
+                    Settings_Playlist_Add_ContinuousPlay(oss);
+                    option = oss.Options_GetEntry(Sects.Name(SectPlaylist.Continuous_Play));
+                }
                 option.Value = value.ToString();
                 option.Changed = System.DateTime.Now.ToString();
             }

@@ -88,8 +88,9 @@ namespace Talsatro
                     // search.
                     var joptions = JsonUtil.ReadToObject(json_text, typeof(JsonAppSettings)) as JsonAppSettings;
                     // Each installed copy keeps its own folder, matched by the full exe path it
-                    // stored; a copy moved to a new path gets a new folder.
-                    if (joptions.Application_FullPath != exe_path)
+                    // stored; a copy moved to a new path gets a new folder. A file that reads as
+                    // null is reused, as a folder without one is.
+                    if ((joptions != null) && (joptions.Application_FullPath != exe_path))
                     {
                         continue;
                     }

@@ -89,6 +89,11 @@ namespace Talsatro
 		MemoryStream _ms2;
 		string _saveAsMP3_filepath;
 		/// <summary>
+		/// The prompt a single save speaks; the saving handlers pass over any other completion, such
+		/// as that of the speech the save cancelled.
+		/// </summary>
+		Prompt _savingPrompt;
+		/// <summary>
 		/// Set when the voice is picked while speaking; the new voice is applied in
 		/// talking_SpeakCompleted, because SelectVoice is only called while Ready.
 		/// </summary>
@@ -720,7 +725,7 @@ namespace Talsatro
 			}
 
 			// ext is the filter pattern picked in the dialog, not the typed file extension;
-			// picking "All files" saves nothing.
+			// picking "All files" saves nothing and closes the processing window.
 			if (ext == "*.mp3")
 			{
 				if (bIsMarkup == true)
@@ -742,6 +747,10 @@ namespace Talsatro
 				{
 					this.SaveAsWAV(sLimitedText, filepath);
 				}
+			}
+			else
+			{
+				prc.Close();
 			}
 		}
 
@@ -1296,10 +1305,12 @@ namespace Talsatro
 			string sText = "";
 			string sItem = "";
 			string sLogEntry = "";
-			// Playback is cancelled because the same synthesizer is redirected to the buffer.
+			// Playback is cancelled because the same synthesizer is redirected to the buffer; its
+			// row stops here, so its completion does not go on to the next row.
 			if (talking.Synth.State == SynthesizerState.Speaking)
 			{
 				talking.Synth.SpeakAsyncCancelAll();
+				Row_Stop(this.gridQue.GetRowIndexForStatus("Play"));
 			}
 
 			MemoryStream ms2 = new MemoryStream();
@@ -1464,6 +1475,8 @@ namespace Talsatro
 							}
 						}
 					}
+					// The next viewer in the chain is told of the change too.
+					SendMessage(_chainedWnd, m.Msg, m.WParam, m.LParam);
 					break;
 				case WM_CHANGECBCHAIN:
 					Trace.WriteLine("WM_CHANGECBCHAIN handled");
@@ -1878,6 +1891,15 @@ namespace Talsatro
 
 		void Row_Stop(int row)
 		{
+			this.toolButton_Stop.Enabled = false;
+			this.toolButton_Play.Image = Resource1.control_play_blue;
+			this.toolButton_Markup.Enabled = true;
+			if (row != -1)
+			{
+			this.gridQue.Rows[row].Cells["play"].Value = Resource1.control_stop_blue;
+			this.gridQue.Rows[row].Cells["status"].Value = "Stop";
+			this.gridQue.Refresh();
+			}
 		}
 
 		/// <summary>
@@ -2501,7 +2523,8 @@ namespace Talsatro
 
 					string json = File.ReadAllText(sChkFile, Encoding.UTF8);
 					JsonAppSettings heldSettings = (JsonAppSettings)JsonUtil.ReadToObject(json, typeof(JsonAppSettings));
-					if (heldSettings.Application_FullPath != sFullPathExeFile)
+					// A file that reads as null is reused, as a folder without one is.
+					if ((heldSettings != null) && (heldSettings.Application_FullPath != sFullPathExeFile))
 					{
 						continue;
 					}
@@ -2583,8 +2606,8 @@ namespace Talsatro
 				settings = (JsonAppSettings)JsonUtil.ReadToObject(json, typeof(JsonAppSettings));
 				if (settings == null)
 				{
-					// A file that reads as null ends the method and leaves settings null.
-					return;
+					// A file that reads as null gives the default settings.
+					settings = new JsonAppSettings();
 				}
 
 				AppSettings_MigrateToNewest();
@@ -2797,6 +2820,7 @@ namespace Talsatro
 			if (talking.Synth.State == SynthesizerState.Speaking)
 			{
 				talking.Synth.SpeakAsyncCancelAll();
+				Row_Stop(this.gridQue.GetRowIndexForStatus("Play"));
 			}
 
 			// set vars
@@ -2808,7 +2832,7 @@ namespace Talsatro
 			_nSavingText_Length = text.Length;
 			try
 			{ 
-			talking.Synth.SpeakAsync(text);
+			_savingPrompt = talking.Synth.SpeakAsync(text);
 			}
 			catch (Exception ex)
 			{
@@ -2826,6 +2850,7 @@ namespace Talsatro
 			if (talking.Synth.State == SynthesizerState.Speaking)
 			{
 				talking.Synth.SpeakAsyncCancelAll();
+				Row_Stop(this.gridQue.GetRowIndexForStatus("Play"));
 			}
 
 			// set vars
@@ -2837,7 +2862,7 @@ namespace Talsatro
 			_nSavingText_Length = text.Length;
 			try
 			{
-			talking.Synth.SpeakSsmlAsync(text);
+			_savingPrompt = talking.Synth.SpeakSsmlAsync(text);
 			}
 			catch (Exception ex)
 			{
@@ -2859,6 +2884,7 @@ namespace Talsatro
 			if (talking.Synth.State == SynthesizerState.Speaking)
 			{
 				talking.Synth.SpeakAsyncCancelAll();
+				Row_Stop(this.gridQue.GetRowIndexForStatus("Play"));
 			}
 
 			// set vars
@@ -2869,7 +2895,7 @@ namespace Talsatro
 			_nSavingText_Length = text.Length;
 			try
 			{
-			talking.Synth.SpeakAsync(text);
+			_savingPrompt = talking.Synth.SpeakAsync(text);
 			}
 			catch (Exception ex)
 			{
@@ -2887,6 +2913,7 @@ namespace Talsatro
 			if (talking.Synth.State == SynthesizerState.Speaking)
 			{
 				talking.Synth.SpeakAsyncCancelAll();
+				Row_Stop(this.gridQue.GetRowIndexForStatus("Play"));
 			}
 
 			// set vars
@@ -2897,7 +2924,7 @@ namespace Talsatro
 			_nSavingText_Length = text.Length;
 			try
 			{
-			talking.Synth.SpeakSsmlAsync(text);
+			_savingPrompt = talking.Synth.SpeakSsmlAsync(text);
 			}
 			catch (Exception ex)
 			{
@@ -2917,6 +2944,10 @@ namespace Talsatro
 		async void savingWAV_SpeakCompleted(object sender, SpeakCompletedEventArgs e)
 		{
 			Trace.WriteLine("savingWAV_SpeakCompleted");
+			if (e.Prompt != _savingPrompt)
+			{
+				return;
+			}
 			talking.Synth.SetOutputToDefaultAudioDevice();
 			float checkValue = 100;
 			prc.SetMessage("Saving %: " + checkValue);
@@ -2950,6 +2981,10 @@ namespace Talsatro
 		async void savingMP3_SpeakCompleted(object sender, SpeakCompletedEventArgs e)
 		{
 			Trace.WriteLine("savingMP3_SpeakCompleted");
+			if (e.Prompt != _savingPrompt)
+			{
+				return;
+			}
 			// Converts the whole buffer only after speaking has completed.
 			_ms2.ConvertWaveStreamToMp3File(_saveAsMP3_filepath);
 			_ms2.Dispose();

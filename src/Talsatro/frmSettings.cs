@@ -122,6 +122,9 @@ namespace Talsatro {
 			bool cc = frmMain.hook.RegisterHotKey (pp.Hotkeys);
 			if (!cc) {
 				Trace.WriteLine ("Failed to register Hot-Key: " + pp.Hotkeys);
+				// The old hot-key stays in force, and the row shows it again.
+				frmMain.hook.RegisterHotKey (oentry.Value);
+				row.Cells["value"].Value = oentry.Value;
 				return;
 			}
 			//
@@ -406,6 +409,7 @@ namespace Talsatro {
 			if (s.ShowDialog () == DialogResult.OK) {
 				newval = s.FileName;
 			}
+			s.Dispose ();
 			//
 			DataGridViewRow row = gridSettings.Rows[RowIndex];
 			row.Cells["value"].Value = newval;
@@ -461,6 +465,7 @@ namespace Talsatro {
 			for (int i = 0; i < fontFamilies.Length; i++) {
 				items [i] = fontFamilies [i].Name;
 			}
+			installedFontCollection.Dispose ();
 			//
 			return items;
 		}

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -34,6 +35,38 @@ namespace Talsatro.Tests {
 			Assert.Equal("Second paragraph,\nstill second.", Ui.Cell(1, "text"));
 			Ui.WaitFor(() => Ui.Cell(0, "status") == "Play");
 			Ui.Close();
+		}
+
+		/// <summary>Another clipboard viewer, as a user's programs may hold.</summary>
+		class Viewer : NativeWindow {
+			public int nDrawClipboard;
+			protected override void WndProc(ref Message m) {
+				if (m.Msg == 0x308) nDrawClipboard++;
+				base.WndProc(ref m);
+			}
+		}
+		[DllImport("user32.dll")]
+		static extern IntPtr SetClipboardViewer(IntPtr hWndNewViewer);
+		[DllImport("user32.dll")]
+		static extern bool ChangeClipboardChain(IntPtr hWndRemove, IntPtr hWndNewNext);
+
+		[Fact]
+		public void AViewerThatJoinedTheChainBeforeTheProgramIsStillToldOfCopies() {
+			Ui.Start();
+			Viewer viewer = Ui.On(() => {
+				Viewer v = new Viewer();
+				v.CreateHandle(new CreateParams { Caption = "" });
+				SetClipboardViewer(v.Handle);
+				return v;
+			});
+			IntPtr handle = viewer.Handle;
+			Ui.Close();
+			Ui.Start();
+			Ui.On(() => Clipboard.SetText("Seen by both."));
+			Ui.WaitFor(() => Ui.Grid.Rows.Count == 1);
+			Ui.WaitFor(() => viewer.nDrawClipboard > 0);
+			Ui.Close();
+			ChangeClipboardChain(handle, IntPtr.Zero);
 		}
 
 		[Fact]

@@ -55,6 +55,25 @@ namespace Talsatro.Tests {
 		}
 
 		[Fact]
+		public void ARowSavedWhileAnotherIsSpokenIsSavedWholeAndTheSpokenRowStops() {
+			Ui.Start();
+			Ui.AddRow("This long row is being spoken while the next row is saved, word after word after word.");
+			Ui.AddRow("Saved while the first row is spoken.");
+			Ui.AddRow("Not played after the save.");
+			string dir = Directory.CreateDirectory(Path.Combine(Ui.DataDir, "out")).FullName;
+			foreach (int filter in new[] { 1, 2 }) {
+				string ext = (filter == 1) ? ".wav" : ".mp3";
+				byte[] alone = SaveRow(1, Path.Combine(dir, "alone" + ext), filter);
+				Ui.Select(0);
+				Ui.Click("toolButton_Play");
+				Assert.Equal(alone, SaveRow(1, Path.Combine(dir, "spoken" + ext), filter));
+				Assert.Equal("Stop", Ui.Cell(0, "status"));
+				Assert.Equal("Ready", Ui.Cell(2, "status"));
+			}
+			Ui.Close();
+		}
+
+		[Fact]
 		public void SaveAllAsTextWritesTheTickedRowsOneLineEach() {
 			frmMain main = Ui.Start();
 			Ui.AddRow("First row.");

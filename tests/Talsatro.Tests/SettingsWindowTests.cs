@@ -113,6 +113,19 @@ namespace Talsatro.Tests {
 			Dictionary<string, int> hotkeys = Ui.Get<Dictionary<string, int>>(frmMain.hook, "HotkeyList");
 			Assert.Contains("Ctrl+Alt+K", hotkeys.Keys);
 			Assert.DoesNotContain("Ctrl+Alt+P", hotkeys.Keys);
+
+			// Modifiers alone cannot be registered: the old hot-key stays, in the row too.
+			ClickMore(settings, "Play");
+			Ui.On(() => {
+				PopupHotkey popup = Ui.Get<PopupHotkey>(settings, "popupHotkey");
+				TextBox text = Ui.Get<TextBox>(popup, "textBox1");
+				Ui.Call(popup, "textBox1_KeyDown", text, new KeyEventArgs(Keys.Control | Keys.Alt | Keys.Menu));
+				Assert.Equal("Ctrl+Alt", popup.Hotkeys);
+				Ui.Call(popup, "textBox1_KeyDown", text, new KeyEventArgs(Keys.Enter));
+			});
+			Assert.Equal("Ctrl+Alt+K", play.Value);
+			Assert.Contains("Ctrl+Alt+K", hotkeys.Keys);
+			Assert.Equal("Ctrl+Alt+K", Ui.On(() => Grid(settings).SelectedRows[0].Cells["value"].Value));
 			Ui.Close();
 		}
 

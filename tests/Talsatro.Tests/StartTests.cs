@@ -16,6 +16,27 @@ namespace Talsatro.Tests {
 		}
 
 		[Fact]
+		public void ASettingsFileThatReadsAsNullStartsWithTheDefaults() {
+			Ui.Start();
+			Ui.Close();
+			string path = Path.Combine(JsonUtil.AppSettings_GetDirPath(), "Settings.json");
+			File.WriteAllText(path, "null");
+			frmMain main = Ui.Start(false);
+			Assert.True(Ui.On(() => main.TopMost));
+			Ui.Close();
+			Assert.NotNull(JsonUtil.ReadToObject(File.ReadAllText(path), typeof(JsonAppSettings)));
+		}
+
+		[Fact]
+		public void ContinuousPlaySwitchesOffWhenTheStoredPlaylistLacksItsEntry() {
+			Ui.StoreSettings(s => s.Options_GetSection("Playlist").Properties.RemoveAll(p => p.Name == "Continuous Play"));
+			Ui.Start(false);
+			Ui.Click("toolButton_Continuous");
+			Assert.False(frmMain.settings.Playlist_IsContinuousPlay);
+			Ui.Close();
+		}
+
+		[Fact]
 		public void LayoutMenuSwitchesTheSplitOrientation() {
 			frmMain main = Ui.Start();
 			SplitContainer split = Ui.Get<SplitContainer>(main, "splitter1");

@@ -96,18 +96,23 @@ namespace Talsatro.Tests {
 			Ui.Close();
 		}
 
+		/// <summary>Presses the keys in the property's hot-key popup, then Enter.</summary>
+		static void PressInHotkeyPopup(frmSettings settings, string property, Keys keys, string shown) {
+			ClickMore(settings, property);
+			Ui.On(() => {
+				PopupHotkey popup = Ui.Get<PopupHotkey>(settings, "popupHotkey");
+				TextBox text = Ui.Get<TextBox>(popup, "textBox1");
+				Ui.Call(popup, "textBox1_KeyDown", text, new KeyEventArgs(keys));
+				Assert.Equal(shown, popup.Hotkeys);
+				Ui.Call(popup, "textBox1_KeyDown", text, new KeyEventArgs(Keys.Enter));
+			});
+		}
+
 		[Fact]
 		public void NewHotkeyReplacesTheOldOneInSettingsAndHook() {
 			Ui.Start();
 			frmSettings settings = Open("Playlist");
-			ClickMore(settings, "Play");
-			Ui.On(() => {
-				PopupHotkey popup = Ui.Get<PopupHotkey>(settings, "popupHotkey");
-				TextBox text = Ui.Get<TextBox>(popup, "textBox1");
-				Ui.Call(popup, "textBox1_KeyDown", text, new KeyEventArgs(Keys.Control | Keys.Alt | Keys.K));
-				Assert.Equal("Ctrl+Alt+K", popup.Hotkeys);
-				Ui.Call(popup, "textBox1_KeyDown", text, new KeyEventArgs(Keys.Enter));
-			});
+			PressInHotkeyPopup(settings, "Play", Keys.Control | Keys.Alt | Keys.K, "Ctrl+Alt+K");
 			JsonOptionsEntry play = frmMain.settings.Options_GetSection("Playlist").Options_GetEntry("Play");
 			Assert.Equal("Ctrl+Alt+K", play.Value);
 			Dictionary<string, int> hotkeys = Ui.Get<Dictionary<string, int>>(frmMain.hook, "HotkeyList");
@@ -115,14 +120,7 @@ namespace Talsatro.Tests {
 			Assert.DoesNotContain("Ctrl+Alt+P", hotkeys.Keys);
 
 			// Modifiers alone cannot be registered: the old hot-key stays, in the row too.
-			ClickMore(settings, "Play");
-			Ui.On(() => {
-				PopupHotkey popup = Ui.Get<PopupHotkey>(settings, "popupHotkey");
-				TextBox text = Ui.Get<TextBox>(popup, "textBox1");
-				Ui.Call(popup, "textBox1_KeyDown", text, new KeyEventArgs(Keys.Control | Keys.Alt | Keys.Menu));
-				Assert.Equal("Ctrl+Alt", popup.Hotkeys);
-				Ui.Call(popup, "textBox1_KeyDown", text, new KeyEventArgs(Keys.Enter));
-			});
+			PressInHotkeyPopup(settings, "Play", Keys.Control | Keys.Alt | Keys.Menu, "Ctrl+Alt");
 			Assert.Equal("Ctrl+Alt+K", play.Value);
 			Assert.Contains("Ctrl+Alt+K", hotkeys.Keys);
 			Assert.Equal("Ctrl+Alt+K", Ui.On(() => Grid(settings).SelectedRows[0].Cells["value"].Value));

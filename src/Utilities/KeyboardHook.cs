@@ -125,16 +125,16 @@ namespace Utilities
     // Convert Enum ModKey + key to a string
     public static bool ModKeysToStr(Keys mods, Keys key, ref string sVal)
     {
-      string S = mods.HasFlag(Keys.Control) ? "Ctrl" : "";
-      string A = mods.HasFlag(Keys.Alt) ? "Alt" : "";
-      string C = mods.HasFlag(Keys.Shift) ? "Shift" : "";
+      string sCtrl = mods.HasFlag(Keys.Control) ? "Ctrl" : "";
+      string sAlt = mods.HasFlag(Keys.Alt) ? "Alt" : "";
+      string sShift = mods.HasFlag(Keys.Shift) ? "Shift" : "";
       // Strip the modifier keys' own names (Alt is Keys.Menu), so pressing Ctrl alone yields
       // "Ctrl" and not "Ctrl+ControlKey".
-      string K = key.ToString().Replace("ControlKey", "").Replace("ShiftKey", "").Replace("Menu","") ;
+      string sKey = key.ToString().Replace("ControlKey", "").Replace("ShiftKey", "").Replace("Menu","") ;
 
       // Control and Shift with A gives "Ctrl+Shift+A". Without Control the text starts with '+',
       // as in "+Alt+F1", which ModKeysFromStr still accepts.
-      sVal = S + (A.Length > 0 ? "+" + A : "") + (C.Length > 0 ? "+" + C : "") + (K.Length > 0 ? "+" + K : "");
+      sVal = sCtrl + (sAlt.Length > 0 ? "+" + sAlt : "") + (sShift.Length > 0 ? "+" + sShift : "") + (sKey.Length > 0 ? "+" + sKey : "");
 
       return sVal.Length > 0;
     }
@@ -142,12 +142,12 @@ namespace Utilities
     // Convert Enum ModKey + key to a string
     public static bool ModKeysToStr(ModifierKeys mods, Keys key, ref string sVal)
     {
-      string S = mods.HasFlag(ModifierKeys.Control) ? "Ctrl" : "";
-      string A = mods.HasFlag(ModifierKeys.Alt) ? "Alt" : "";
-      string C = mods.HasFlag(ModifierKeys.Shift) ? "Shift" : "";
-      string K = key.ToString().Replace("ControlKey", "").Replace("ShiftKey", "").Replace("Menu", "");
+      string sCtrl = mods.HasFlag(ModifierKeys.Control) ? "Ctrl" : "";
+      string sAlt = mods.HasFlag(ModifierKeys.Alt) ? "Alt" : "";
+      string sShift = mods.HasFlag(ModifierKeys.Shift) ? "Shift" : "";
+      string sKey = key.ToString().Replace("ControlKey", "").Replace("ShiftKey", "").Replace("Menu", "");
 
-      sVal = S + (A.Length > 0 ? "+" + A : "") + (C.Length > 0 ? "+" + C : "") + (K.Length > 0 ? "+" + K : "");
+      sVal = sCtrl + (sAlt.Length > 0 ? "+" + sAlt : "") + (sShift.Length > 0 ? "+" + sShift : "") + (sKey.Length > 0 ? "+" + sKey : "");
 
       return sVal.Length > 0;
     }

@@ -114,13 +114,13 @@ namespace Talsatro {
 			//
 			Trace.WriteLine ("Hotkey Closed:  OLD: " + oentry.Value + "  NEW: " + pp.Hotkeys );
 			//
-			bool bb = frmMain.hook.UnRegisterHotKey (oentry.Value);
-			if (!bb) {
+			bool bUnregistered = frmMain.hook.UnRegisterHotKey (oentry.Value);
+			if (!bUnregistered) {
 				Trace.WriteLine ("Failed to unregister Hot-Key: " + oentry.Value);
 			}
 			//
-			bool cc = frmMain.hook.RegisterHotKey (pp.Hotkeys);
-			if (!cc) {
+			bool bRegistered = frmMain.hook.RegisterHotKey (pp.Hotkeys);
+			if (!bRegistered) {
 				Trace.WriteLine ("Failed to register Hot-Key: " + pp.Hotkeys);
 				// The old hot-key stays in force, and the row shows it again.
 				frmMain.hook.RegisterHotKey (oentry.Value);
@@ -147,7 +147,7 @@ namespace Talsatro {
 			// applied to an expanded panel; the whole block runs with the splitter-moved handler
 			// muted so loading does not write the value straight back to settings.
 			splitter1.SplitterDistance = (splitter1.SplitterDistance == 0) ? 100 : splitter1.SplitterDistance;
-			splitter1.SplitterDistance = frmMain.settings.Settings_Window.Splitter_Distance;;
+			splitter1.SplitterDistance = frmMain.settings.Settings_Window.Splitter_Distance;
 			SetDesktopLocation (frmMain.settings.Settings_Window.Left, frmMain.settings.Settings_Window.Top);
 			_bIgnore_SplitterDistanceChanged = false; // ...un-collapse
 		}
@@ -240,8 +240,7 @@ namespace Talsatro {
 				return;
 			//
 			int rIdx = gridSettings.SelectedRows [0].Index;
-			// Column 6 is the hidden desc column.
-			richText_Description.Text = (string)gridSettings.Rows [rIdx].Cells [6].Value;
+			richText_Description.Text = (string)gridSettings.Rows [rIdx].Cells ["desc"].Value;
 		}
 		//
 		private void ListView_Load () {
@@ -364,10 +363,9 @@ namespace Talsatro {
 			int h = (data.Length > 7) ? 8 : data.Length;
 			popup_ListBox.Height = popupListBox.ItemHeight * h + 4;
 			//
-			Rectangle r1 = gridSettings.GetCellDisplayRectangle (0, RowIndex, true);
-			Rectangle r2 = gridSettings.GetCellDisplayRectangle (1, RowIndex, true);
-			Rectangle r3 = gridSettings.GetCellDisplayRectangle (3, RowIndex, true);
-			Rectangle r5 = gridSettings.GetCellDisplayRectangle (4, RowIndex, true);
+			Rectangle r1 = gridSettings.GetCellDisplayRectangle (icon.Index, RowIndex, true);
+			Rectangle r2 = gridSettings.GetCellDisplayRectangle (property.Index, RowIndex, true);
+			Rectangle r3 = gridSettings.GetCellDisplayRectangle (value.Index, RowIndex, true);
 			//
 			int x = (splitter1.Panel2.Left + gridSettings.Left + r1.Left);
 			int y = (splitter1.Panel2.Top + gridSettings.Top + r1.Top + r1.Height);
@@ -428,10 +426,9 @@ namespace Talsatro {
 		}
 		//
 		private Rectangle PopupHotkey_GetArea (int RowIndex) {
-			Rectangle r1 = gridSettings.GetCellDisplayRectangle(0, RowIndex, true);
-			Rectangle r2 = gridSettings.GetCellDisplayRectangle (1, RowIndex, true);
-			Rectangle r3 = gridSettings.GetCellDisplayRectangle(3, RowIndex, true);
-			Rectangle r5 = gridSettings.GetCellDisplayRectangle(4, RowIndex, true);
+			Rectangle r1 = gridSettings.GetCellDisplayRectangle(icon.Index, RowIndex, true);
+			Rectangle r2 = gridSettings.GetCellDisplayRectangle (property.Index, RowIndex, true);
+			Rectangle r3 = gridSettings.GetCellDisplayRectangle(value.Index, RowIndex, true);
 			//
 			int x = (splitter1.Panel2.Left + gridSettings.Left + r1.Left);
 			int y = (splitter1.Panel2.Top + gridSettings.Top + r1.Top + r1.Height);

@@ -30,7 +30,7 @@ namespace Talsatro {
 			listBox_Log.TopIndex = listBox_Log.Items.Count - 1;
 		}
 		//
-		public void SetProggressBar1Value(int nValue) {
+		public void SetProgressBarValue(int nValue) {
 			progressBar1.Value = Math.Max(0, Math.Min(100, nValue));
 		}
 		//

@@ -86,7 +86,7 @@ namespace Talsatro
 		/// Wave buffer for a single MP3 save; filled by the synthesizer and converted and disposed
 		/// in savingMP3_SpeakCompleted.
 		/// </summary>
-		MemoryStream _ms2;
+		MemoryStream _saveAsMP3_wave;
 		string _saveAsMP3_filepath;
 		/// <summary>
 		/// The prompt a single save speaks; the saving handlers pass over any other completion, such
@@ -941,7 +941,7 @@ namespace Talsatro
 				return;
 			}
 
-			DGV_DeSerialize_A(filepath);
+			DGV_DeSerialize(filepath);
 			Usage_Log_Append("Importing Playlist from file: " + filepath);
 			Recents_AddEntry(filepath);
 			RecentsDropdown_Populate();
@@ -965,7 +965,7 @@ namespace Talsatro
 					File.Delete(filepath);
 				}
 
-				string json = DGV_Serialize_A();
+				string json = DGV_Serialize();
 				File.WriteAllText(filepath, json);
 				Usage_Log_Append("Exporting Playlist to file: " + filepath);
 				Recents_AddEntry(filepath);
@@ -1248,7 +1248,7 @@ namespace Talsatro
 				prc.SetMessage(sItem);
 				sLogEntry = "[" + DateTime.Now.ToShortTimeString() + "] " + sItem;
 				prc.AddLogItem(sLogEntry);
-				prc.SetProggressBar1Value((int)checkValue);
+				prc.SetProgressBarValue((int)checkValue);
 				sText = gridQue.Rows[i].Cells["text"].Value as string;
 				await writer.WriteLineAsync(@sText);
 				// The short delays let the processing window repaint between rows.
@@ -1313,8 +1313,8 @@ namespace Talsatro
 				Row_Stop(this.gridQue.GetRowIndexForStatus("Play"));
 			}
 
-			MemoryStream ms2 = new MemoryStream();
-			talking.Synth.SetOutputToWaveStream(ms2);
+			MemoryStream msWave = new MemoryStream();
+			talking.Synth.SetOutputToWaveStream(msWave);
 
 			int rowCount = gridQue.Rows.Count;
 			for (int i = 0; i < rowCount; i++)
@@ -1331,7 +1331,7 @@ namespace Talsatro
 				prc.SetMessage(sItem);
 				sLogEntry = "[" + DateTime.Now.ToShortTimeString() + "] " + sItem;
 				prc.AddLogItem(sLogEntry);
-				prc.SetProggressBar1Value((int)checkValue);
+				prc.SetProgressBarValue((int)checkValue);
 
 				await Task.Delay(200);
 
@@ -1377,14 +1377,14 @@ namespace Talsatro
 
 			if (ext == "*.mp3")
 			{
-				ms2.ConvertWaveStreamToMp3File(filepath);
+				msWave.ConvertWaveStreamToMp3File(filepath);
 			}
 			else if (ext == "*.wav")
 			{
-				ms2.ConvertWaveStreamToWavFile(filepath);
+				msWave.ConvertWaveStreamToWavFile(filepath);
 			}
 
-			ms2.Dispose();
+			msWave.Dispose();
 			// Output goes back to the speakers only after the buffer is written and disposed.
 			talking.Synth.SetOutputToDefaultAudioDevice();
 
@@ -2232,7 +2232,7 @@ namespace Talsatro
 		/// Turns the grid into playlist JSON, including selection, order, and the title sort
 		/// direction.
 		/// </summary>
-		string DGV_Serialize_A()
+		string DGV_Serialize()
 		{
 			PlaylistData pData = new PlaylistData();
 			pData.Version = Application.ProductVersion;
@@ -2276,7 +2276,7 @@ namespace Talsatro
 		/// Appends rows from a playlist file and restores selection and sort; a row saved as "Play"
 		/// comes back as "Stop" since nothing is playing after a load.
 		/// </summary>
-		void DGV_DeSerialize_A(string filepath)
+		void DGV_DeSerialize(string filepath)
 		{
 			string json = File.ReadAllText(filepath, Encoding.UTF8);
 			PlaylistData pData = new PlaylistData();
@@ -2471,7 +2471,7 @@ namespace Talsatro
 				return;
 			}
 
-			DGV_DeSerialize_A(filepath);
+			DGV_DeSerialize(filepath);
 			Recents_AddEntry(filepath);
 			RecentsDropdown_Populate();
 		}
@@ -2545,10 +2545,9 @@ namespace Talsatro
 
 		private string RecentPlaylists_GetFilepath()
 		{
-			string filepathChk1 = AppSettings_GetDirPath() + "\\Settings.json";
-			string filepathChk2 = Path.GetDirectoryName(filepathChk1);
-			string filepathChk3 = filepathChk2 + "\\Playlist.Current.json";
-			return filepathChk3;
+			string settingsFilepath = AppSettings_GetDirPath() + "\\Settings.json";
+			string dirpath = Path.GetDirectoryName(settingsFilepath);
+			return dirpath + "\\Playlist.Current.json";
 		}
 
 		/// <summary>
@@ -2758,30 +2757,30 @@ namespace Talsatro
 
 		private void DGV_LoosePlaylistItems_AutoLoad()
 		{
-			string filepathChk3 = RecentPlaylists_GetFilepath();
-			bool bIsAvailable = File.Exists(filepathChk3);
+			string filepath = RecentPlaylists_GetFilepath();
+			bool bIsAvailable = File.Exists(filepath);
 			if (bIsAvailable == false)
 			{
-				Trace.WriteLine("File not found: " + filepathChk3 + "    ABORTING!");
+				Trace.WriteLine("File not found: " + filepath + "    ABORTING!");
 				return;
 			}
 
-			DGV_DeSerialize_A(filepathChk3);
+			DGV_DeSerialize(filepath);
 			ContinuousPlay_UpdateImage(settings.Playlist_IsContinuousPlay);
 		}
 
 		private void DGV_LoosePlaylistItems_AutoSave()
 		{
-			string json2B = DGV_Serialize_A();
-			string filepathChk3 = RecentPlaylists_GetFilepath();
-			if (string.IsNullOrEmpty(filepathChk3) == false)
+			string json = DGV_Serialize();
+			string filepath = RecentPlaylists_GetFilepath();
+			if (string.IsNullOrEmpty(filepath) == false)
 			{
-				if (File.Exists(filepathChk3))
+				if (File.Exists(filepath))
 				{
-					File.Delete(filepathChk3);
+					File.Delete(filepath);
 				}
 
-				File.WriteAllText(filepathChk3, json2B);
+				File.WriteAllText(filepath, json);
 			}
 		}
 
@@ -2825,8 +2824,8 @@ namespace Talsatro
 
 			// set vars
 			_saveAsMP3_filepath = filepath;
-			_ms2 = new MemoryStream();
-			talking.Synth.SetOutputToWaveStream(_ms2);
+			_saveAsMP3_wave = new MemoryStream();
+			talking.Synth.SetOutputToWaveStream(_saveAsMP3_wave);
 
 			// read selected item
 			_nSavingText_Length = text.Length;
@@ -2855,8 +2854,8 @@ namespace Talsatro
 
 			// set vars
 			_saveAsMP3_filepath = filepath;
-			_ms2 = new MemoryStream();
-			talking.Synth.SetOutputToWaveStream(_ms2);
+			_saveAsMP3_wave = new MemoryStream();
+			talking.Synth.SetOutputToWaveStream(_saveAsMP3_wave);
 
 			// read selected item
 			_nSavingText_Length = text.Length;
@@ -2938,7 +2937,7 @@ namespace Talsatro
 			// Percent of characters spoken, e.g. position 50 of 200 gives 25.
 			float checkValue = (((float)e.CharacterPosition * 100.0f) / (float)_nSavingText_Length);
 			prc.SetMessage("Saving %: " + checkValue);
-			prc.SetProggressBar1Value((int)checkValue);
+			prc.SetProgressBarValue((int)checkValue);
 		}
 
 		async void savingWAV_SpeakCompleted(object sender, SpeakCompletedEventArgs e)
@@ -2951,11 +2950,11 @@ namespace Talsatro
 			talking.Synth.SetOutputToDefaultAudioDevice();
 			float checkValue = 100;
 			prc.SetMessage("Saving %: " + checkValue);
-			prc.SetProggressBar1Value((int)checkValue);
+			prc.SetProgressBarValue((int)checkValue);
 			await Task.Delay(200);
 			await Task.Delay(200);
 
-			prc.SetProggressBar1Value(100);
+			prc.SetProgressBarValue(100);
 			prc.Text = "Done Processing";
 			prc.SetMessage("Saved File: ../" + Path.GetFileName(prc.ShowFile));
 			prc.ShowOpenFileButton(true);
@@ -2975,7 +2974,7 @@ namespace Talsatro
 			Trace.WriteLine("savingMP3_SpeakProgress: " + e.CharacterPosition);
 			float checkValue = (((float)e.CharacterPosition * 100.0f) / (float)_nSavingText_Length);
 			prc.SetMessage("Saving %: " + checkValue);
-			prc.SetProggressBar1Value((int)checkValue);
+			prc.SetProgressBarValue((int)checkValue);
 		}
 
 		async void savingMP3_SpeakCompleted(object sender, SpeakCompletedEventArgs e)
@@ -2986,12 +2985,12 @@ namespace Talsatro
 				return;
 			}
 			// Converts the whole buffer only after speaking has completed.
-			_ms2.ConvertWaveStreamToMp3File(_saveAsMP3_filepath);
-			_ms2.Dispose();
+			_saveAsMP3_wave.ConvertWaveStreamToMp3File(_saveAsMP3_filepath);
+			_saveAsMP3_wave.Dispose();
 			talking.Synth.SetOutputToDefaultAudioDevice();
 			float checkValue = 100;
 			prc.SetMessage("Saving %: " + checkValue);
-			prc.SetProggressBar1Value((int)checkValue);
+			prc.SetProgressBarValue((int)checkValue);
 			await Task.Delay(200);
 			await Task.Delay(200);
 			prc.isProcessing = false;

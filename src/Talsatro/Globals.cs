@@ -31,7 +31,7 @@ namespace Talsatro
 					sMsg = sDT + ": " + sMsg;
 					// A failed write is posted to the exception handler and never rethrown, so
 					// logging cannot stop the caller.
-					File.AppendAllText(settings.General_UsageLogFilepath, @sMsg + Environment.NewLine);
+					File.AppendAllText(settings.General_UsageLogFilepath, sMsg + Environment.NewLine);
 					sRet = settings.General_UsageLogFilepath;
 					}
 				catch (Exception ex)
@@ -58,7 +58,7 @@ namespace Talsatro
 					try
 						{
 						sMsg = sDT + ": " + sMsg;
-						File.AppendAllText(settings.General_ErrorLogFilepath, @sMsg + Environment.NewLine);
+						File.AppendAllText(settings.General_ErrorLogFilepath, sMsg + Environment.NewLine);
 						sRet = settings.General_ErrorLogFilepath;
 						}
 					catch (Exception ex)

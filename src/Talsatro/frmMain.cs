@@ -1243,14 +1243,14 @@ namespace Talsatro
 				}
 
 				// Progress is against all rows, not only enabled ones, e.g. row 3 of 4 gives 75.
-				float checkValue = (((float)(i+1) * 100.0f) / (float)gridQue.Rows.Count);
+				float checkValue = (((i+1) * 100.0f) / gridQue.Rows.Count);
 				sItem = string.Format("Saving: ({0} of {1})", i + 1, gridQue.Rows.Count);
 				prc.SetMessage(sItem);
 				sLogEntry = "[" + DateTime.Now.ToShortTimeString() + "] " + sItem;
 				prc.AddLogItem(sLogEntry);
 				prc.SetProgressBarValue((int)checkValue);
 				sText = gridQue.Rows[i].Cells["text"].Value as string;
-				await writer.WriteLineAsync(@sText);
+				await writer.WriteLineAsync(sText);
 				// The short delays let the processing window repaint between rows.
 				await Task.Delay(300);
 			}
@@ -1281,7 +1281,6 @@ namespace Talsatro
 				return;
 			}
 
-			string saveDir = Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
 			string ext = "";
 			string filepath = this.GetSaveAsAudioFilepath(ref ext);
 			if (string.IsNullOrEmpty(filepath) == true)
@@ -1326,7 +1325,7 @@ namespace Talsatro
 					continue;
 				}
 
-				float checkValue = (((float)(i + 1) * 100.0f) / (float)gridQue.Rows.Count);
+				float checkValue = (((i + 1) * 100.0f) / gridQue.Rows.Count);
 				sItem = string.Format("Processing: {0} of {1}", i + 1, gridQue.Rows.Count);
 				prc.SetMessage(sItem);
 				sLogEntry = "[" + DateTime.Now.ToShortTimeString() + "] " + sItem;
@@ -1346,12 +1345,12 @@ namespace Talsatro
 				talking.Synth.SpeakCompleted += eventListener.Listen;
 				if (Convert.ToBoolean(mkpCell.Value) == true)
 				{
-					talking.Synth.SpeakSsmlAsync(@sText);
+					talking.Synth.SpeakSsmlAsync(sText);
 					prc.AddLogItem("[" + sLogEntry + "] SSML Synthesis underway...");
 				}
 				else
 				{
-					talking.Synth.SpeakAsync(@sText);
+					talking.Synth.SpeakAsync(sText);
 					prc.AddLogItem("[" + sLogEntry + "] Text Synthesis underway...");
 				}
 				await eventListener.Successfully;
@@ -1706,7 +1705,7 @@ namespace Talsatro
 				// Reset the color of previous selection
 				richText.SelectionStart = _lastrichText_SelectionStart;
 				richText.SelectionLength = _lastrichText_SelectionLength;
-				richText.SelectionBackColor = Color.FromArgb(255, 255, 255); // Color.White;
+				richText.SelectionBackColor = Color.White;
 
 				// Select current word, and change background color
 				richText.SelectionStart = e.CharacterPosition;     // start at beginning of selection
@@ -1806,7 +1805,6 @@ namespace Talsatro
 				this.richText.ReadOnly = false;
 				this.progressBar1.BackColor = Color.LightGray;
 				this.progressBar1.ForeColor = Color.DarkGray;
-				int wordIndex = this.richText.Text.WordIndex(this.richText.Text.Length - 1);
 				this.progressBar1.Value = 0;
 				toolTip1.SetToolTip(this.progressBar1, this.progressBar1.Value + " of " + this.progressBar1.Maximum);
 
@@ -1830,7 +1828,6 @@ namespace Talsatro
 		{
 			ToolStripItem menuItem = sender as ToolStripItem;
 			Trace.WriteLine("Recents[?].Tag: " + menuItem.Tag);
-			string text = richText.SelectedText;
 			richText.SelectedText = "<voice name=\"" + menuItem.Text + "\">" + richText.SelectedText + "</voice>";
 		}
 
@@ -2624,7 +2621,7 @@ namespace Talsatro
 				settings.TextArea_FontSize = 11.25f;
 			}
 
-			this.richText.Font = new Font(@settings.TextArea_FontName, settings.TextArea_FontSize, FontStyle.Regular);
+			this.richText.Font = new Font(settings.TextArea_FontName, settings.TextArea_FontSize, FontStyle.Regular);
 			this.TopMost = settings.General_MainWindow_AlwaysOnTop;
 
 			if (settings.General_MainWindow_SplitPanelOrient == Orientation.Vertical)
@@ -2790,7 +2787,6 @@ namespace Talsatro
 		/// </summary>
 		private string GetSaveAsAudioFilepath(ref string ext)
 		{
-			string saveDir = Environment.GetFolderPath(System.Environment.SpecialFolder.MyMusic);
 			SaveFileDialog dialog = new SaveFileDialog();
 			dialog.Filter = "WAV files (*.wav)|*.wav|" + "MP3 files (*.mp3)|*.mp3|" + "All files (*.*)|*.*";
 
@@ -2935,7 +2931,7 @@ namespace Talsatro
 		{
 			Trace.WriteLine("savingWAV_SpeakProgress: " + e.CharacterPosition);
 			// Percent of characters spoken, e.g. position 50 of 200 gives 25.
-			float checkValue = (((float)e.CharacterPosition * 100.0f) / (float)_nSavingText_Length);
+			float checkValue = ((e.CharacterPosition * 100.0f) / _nSavingText_Length);
 			prc.SetMessage("Saving %: " + checkValue);
 			prc.SetProgressBarValue((int)checkValue);
 		}
@@ -2972,7 +2968,7 @@ namespace Talsatro
 		void savingMP3_SpeakProgress(object sender, SpeakProgressEventArgs e)
 		{
 			Trace.WriteLine("savingMP3_SpeakProgress: " + e.CharacterPosition);
-			float checkValue = (((float)e.CharacterPosition * 100.0f) / (float)_nSavingText_Length);
+			float checkValue = ((e.CharacterPosition * 100.0f) / _nSavingText_Length);
 			prc.SetMessage("Saving %: " + checkValue);
 			prc.SetProgressBarValue((int)checkValue);
 		}
@@ -3075,14 +3071,6 @@ namespace Talsatro
 			string sSect = row.Cells["section"].Value as string;
 			string sProp = row.Cells["property"].Value as string;
 			string sValue = row.Cells["value"].Value as string;
-			string sRange = row.Cells["range"].Value as string;
-			string sType  = row.Cells["type"].Value as string;
-			string[] arrayContent = null;
-			if (sRange != null)
-			{
-				arrayContent = sRange.Split(new[] { ',' });
-			}
-
 			bool bRefresh = false;
 			int nResults;
 			float nFloat;
@@ -3112,8 +3100,6 @@ namespace Talsatro
 					bRefresh = true;
 					break;
 					case SectGeneral.Always_On_Top:
-					bool bCheckBox;
-					bool.TryParse(sValue, out bCheckBox);
 					this.TopMost = settings.General_MainWindow_AlwaysOnTop;
 					bRefresh = true;
 					break;

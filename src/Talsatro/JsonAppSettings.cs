@@ -438,17 +438,17 @@ namespace Talsatro
         /// </summary>
         public JsonOptionsSection Options_GetSection(string section_name)
         {
-            JsonOptionsSection ee = null;
+            JsonOptionsSection found = null;
             for (int ix = 0; ix < this.Options.Count; ix++)
             {
-                JsonOptionsSection ff = this.Options[ix];
-                if (ff.Section == section_name)
+                JsonOptionsSection section = this.Options[ix];
+                if (section.Section == section_name)
                 {
-                    ee = ff;
+                    found = section;
                     break;
                 }
             }
-            return ee;
+            return found;
         }
 
         /// <summary>
@@ -460,8 +460,8 @@ namespace Talsatro
             int index = -1;
             for (int ix = 0; ix < this.Options.Count; ix++)
             {
-                JsonOptionsSection ff = this.Options[ix];
-                if (ff.Section == section_name)
+                JsonOptionsSection section = this.Options[ix];
+                if (section.Section == section_name)
                 {
                     index = ix;
                     break;
@@ -738,9 +738,9 @@ namespace Talsatro
             {
                 JsonOptionsSection oss = this.Options_GetSection(Sects.Name(SectNames.Clipboard));
                 JsonOptionsEntry option = oss.Options_GetEntry(Sects.Name(SectClipboard.Split_Paragraphs));
-                bool monitor = false;
-                Boolean.TryParse(option.Value, out monitor);
-                return monitor;
+                bool split = false;
+                Boolean.TryParse(option.Value, out split);
+                return split;
 
             }
             set
@@ -758,9 +758,9 @@ namespace Talsatro
             {
                 JsonOptionsSection oss = this.Options_GetSection(Sects.Name(SectNames.Clipboard));
                 JsonOptionsEntry option = oss.Options_GetEntry(Sects.Name(SectClipboard.Split_Newline_Uppercase));
-                bool monitor = false;
-                Boolean.TryParse(option.Value, out monitor);
-                return monitor;
+                bool split = false;
+                Boolean.TryParse(option.Value, out split);
+                return split;
 
             }
             set
@@ -783,9 +783,9 @@ namespace Talsatro
                 if (oss == null) { return true; }
                 JsonOptionsEntry option = oss.Options_GetEntry(Sects.Name(SectPlaylist.Continuous_Play));
                 if (option == null) { return true; }
-                bool isContinous = false;
-                Boolean.TryParse(option.Value, out isContinous);
-                return isContinous;
+                bool isContinuous = false;
+                Boolean.TryParse(option.Value, out isContinuous);
+                return isContinuous;
 
             }
             set

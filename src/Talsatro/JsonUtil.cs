@@ -25,11 +25,9 @@ namespace Talsatro
         /// </summary>
         public static object ReadToObject(string json, Type jsonType)
         {
-            object obj = new object();
-
             var ms = new MemoryStream(Encoding.UTF8.GetBytes(json));
             var ser = new DataContractJsonSerializer(jsonType);
-            obj = ser.ReadObject(ms);
+            object obj = ser.ReadObject(ms);
             ms.Close();
             
             return obj;

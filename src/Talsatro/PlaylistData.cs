@@ -28,10 +28,9 @@ namespace Talsatro
     /// </summary>
     public string WriteFromObject()
     {
-      PlaylistData pdObj = this;
       MemoryStream memStream = new MemoryStream();
       DataContractJsonSerializer ser = new DataContractJsonSerializer(typeof(PlaylistData));
-      ser.WriteObject(memStream, pdObj);
+      ser.WriteObject(memStream, this);
       byte[] json = memStream.ToArray();
       memStream.Close();
       return Encoding.UTF8.GetString(json, 0, json.Length);
@@ -44,10 +43,10 @@ namespace Talsatro
     public void ReadToObject(string json)
     {
       PlaylistData pdObj;
-      MemoryStream stream1 = new MemoryStream(Encoding.UTF8.GetBytes(json));
+      MemoryStream memStream = new MemoryStream(Encoding.UTF8.GetBytes(json));
       DataContractJsonSerializer ser = new DataContractJsonSerializer(typeof(PlaylistData));
-      pdObj = (PlaylistData)ser.ReadObject(stream1);
-      stream1.Close();
+      pdObj = (PlaylistData)ser.ReadObject(memStream);
+      memStream.Close();
 
       Version = pdObj.Version;
       Title_SortDir = pdObj.Title_SortDir;

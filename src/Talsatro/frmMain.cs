@@ -129,11 +129,11 @@ namespace Talsatro
 						System.Windows.Forms.Keys keys = Keys.None;
 						// Entries whose text cannot be parsed are skipped silently; only a failed
 						// registration is traced.
-						bool bRet1 = Utilities.KeyboardHook.ModKeysFromStr(optEntry.Value, ref modKeys, ref keys);
-						if (bRet1 == true)
+						bool bParsed = Utilities.KeyboardHook.ModKeysFromStr(optEntry.Value, ref modKeys, ref keys);
+						if (bParsed == true)
 						{
-							bool bRet2 = hook.RegisterHotKey(modKeys, keys);
-							if (bRet2 == false)
+							bool bRegistered = hook.RegisterHotKey(modKeys, keys);
+							if (bRegistered == false)
 							{
 							Trace.WriteLine("Failed to register Hot-Key: " + optEntry.Name + ": " + modKeys + ", " + keys);
 							}
@@ -143,15 +143,15 @@ namespace Talsatro
 			}
 
 			// special case to copy text to clipboard
-			Utilities.ModifierKeys modKeyz = Utilities.ModifierKeys.None;
-			System.Windows.Forms.Keys keyz = Keys.None;
-			bool bRetVal = Utilities.KeyboardHook.ModKeysFromStr("Ctrl+NumPad1", ref modKeyz, ref keyz);
+			Utilities.ModifierKeys modKeysCopy = Utilities.ModifierKeys.None;
+			System.Windows.Forms.Keys keysCopy = Keys.None;
+			bool bRetVal = Utilities.KeyboardHook.ModKeysFromStr("Ctrl+NumPad1", ref modKeysCopy, ref keysCopy);
 			if (bRetVal == true)
 			{
-				bool bRetReg = hook.RegisterHotKey(modKeyz, keyz);
+				bool bRetReg = hook.RegisterHotKey(modKeysCopy, keysCopy);
 				if (bRetReg == false)
 				{
-				Trace.WriteLine("Failed to register Hot-Key: Ctrl+NumPad1: " + modKeyz + ", " + keyz);
+				Trace.WriteLine("Failed to register Hot-Key: Ctrl+NumPad1: " + modKeysCopy + ", " + keysCopy);
 				}
 			}
 
@@ -171,12 +171,12 @@ namespace Talsatro
 			// each of these sections and entries must exist in settings.
 			JsonOptionsSection optSect = settings.Options_GetSection(Sects.Name(SectNames.Playlist));
 			JsonOptionsEntry optEntry = optSect.Options_GetEntry(Sects.Name(SectPlaylist.Play));
-			Utilities.ModifierKeys modKeys1 = Utilities.ModifierKeys.None;
-			System.Windows.Forms.Keys keys1 = Keys.None;
-			bool bRet1 = Utilities.KeyboardHook.ModKeysFromStr(optEntry.Value, ref modKeys1, ref keys1);
-			if (bRet1 == true)
+			Utilities.ModifierKeys modKeysPlay = Utilities.ModifierKeys.None;
+			System.Windows.Forms.Keys keysPlay = Keys.None;
+			bool bRetPlay = Utilities.KeyboardHook.ModKeysFromStr(optEntry.Value, ref modKeysPlay, ref keysPlay);
+			if (bRetPlay == true)
 			{
-				if ((modKeys1 == e.Modifier) && (keys1 == e.Key))
+				if ((modKeysPlay == e.Modifier) && (keysPlay == e.Key))
 				{
 					Trace.WriteLine("Playlist: Play selected entry");
 					this.toolButton_Play.PerformClick();
@@ -186,12 +186,12 @@ namespace Talsatro
 
 			optSect = settings.Options_GetSection(Sects.Name(SectNames.Playlist));
 			optEntry = optSect.Options_GetEntry(Sects.Name(SectPlaylist.Stop));
-			Utilities.ModifierKeys modKeys2 = Utilities.ModifierKeys.None;
-			System.Windows.Forms.Keys keys2 = Keys.None;
-			bool bRet2 = Utilities.KeyboardHook.ModKeysFromStr(optEntry.Value, ref modKeys2, ref keys2);
-			if (bRet2 == true)
+			Utilities.ModifierKeys modKeysStop = Utilities.ModifierKeys.None;
+			System.Windows.Forms.Keys keysStop = Keys.None;
+			bool bRetStop = Utilities.KeyboardHook.ModKeysFromStr(optEntry.Value, ref modKeysStop, ref keysStop);
+			if (bRetStop == true)
 			{
-				if ((modKeys2 == e.Modifier) && (keys2 == e.Key))
+				if ((modKeysStop == e.Modifier) && (keysStop == e.Key))
 				{
 					Trace.WriteLine("Playlist: Stop selected entry");
 					this.toolButton_Stop.PerformClick();
@@ -201,12 +201,12 @@ namespace Talsatro
 
 			optSect = settings.Options_GetSection(Sects.Name(SectNames.General));
 			optEntry = optSect.Options_GetEntry(Sects.Name(SectGeneral.Restore_Window));
-			Utilities.ModifierKeys modKeys3 = Utilities.ModifierKeys.None;
-			System.Windows.Forms.Keys keys3 = Keys.None;
-			bool bRet3 = Utilities.KeyboardHook.ModKeysFromStr(optEntry.Value, ref modKeys3, ref keys3);
-			if (bRet3 == true)
+			Utilities.ModifierKeys modKeysRestore = Utilities.ModifierKeys.None;
+			System.Windows.Forms.Keys keysRestore = Keys.None;
+			bool bRetRestore = Utilities.KeyboardHook.ModKeysFromStr(optEntry.Value, ref modKeysRestore, ref keysRestore);
+			if (bRetRestore == true)
 			{
-				if ((modKeys3 == e.Modifier) && (keys3 == e.Key))
+				if ((modKeysRestore == e.Modifier) && (keysRestore == e.Key))
 				{
 					Trace.WriteLine("Restore Main Window");
 					// Going through Minimized first makes a Maximized window come back as Normal
@@ -228,12 +228,12 @@ namespace Talsatro
 
 			optSect = settings.Options_GetSection(Sects.Name(SectNames.General));
 			optEntry = optSect.Options_GetEntry(Sects.Name(SectGeneral.Minimize_Window));
-			Utilities.ModifierKeys modKeys4 = Utilities.ModifierKeys.None;
-			System.Windows.Forms.Keys keys4 = Keys.None;
-			bool bRet4 = Utilities.KeyboardHook.ModKeysFromStr(optEntry.Value, ref modKeys4, ref keys4);
-			if (bRet4 == true)
+			Utilities.ModifierKeys modKeysMinimize = Utilities.ModifierKeys.None;
+			System.Windows.Forms.Keys keysMinimize = Keys.None;
+			bool bRetMinimize = Utilities.KeyboardHook.ModKeysFromStr(optEntry.Value, ref modKeysMinimize, ref keysMinimize);
+			if (bRetMinimize == true)
 			{
-				if ((modKeys4 == e.Modifier) && (keys4 == e.Key))
+				if ((modKeysMinimize == e.Modifier) && (keysMinimize == e.Key))
 				{
 					Trace.WriteLine("Minimize Main Window");
 					this.WindowState = FormWindowState.Minimized;
@@ -243,12 +243,12 @@ namespace Talsatro
 
 			optSect = settings.Options_GetSection(Sects.Name(SectNames.Clipboard));
 			optEntry = optSect.Options_GetEntry(Sects.Name(SectClipboard.Enable_Monitoring));
-			Utilities.ModifierKeys modKeys5 = Utilities.ModifierKeys.None;
-			System.Windows.Forms.Keys keys5 = Keys.None;
-			bool bRet5 = Utilities.KeyboardHook.ModKeysFromStr(optEntry.Value, ref modKeys5, ref keys5);
-			if (bRet5 == true)
+			Utilities.ModifierKeys modKeysEnable = Utilities.ModifierKeys.None;
+			System.Windows.Forms.Keys keysEnable = Keys.None;
+			bool bRetEnable = Utilities.KeyboardHook.ModKeysFromStr(optEntry.Value, ref modKeysEnable, ref keysEnable);
+			if (bRetEnable == true)
 			{
-				if ((modKeys5 == e.Modifier) && (keys5 == e.Key))
+				if ((modKeysEnable == e.Modifier) && (keysEnable == e.Key))
 				{
 					Trace.WriteLine("Enable Monitoring");
 					settings.Clipboard_Monitor = true;
@@ -258,12 +258,12 @@ namespace Talsatro
 
 			optSect = settings.Options_GetSection(Sects.Name(SectNames.Clipboard));
 			optEntry = optSect.Options_GetEntry(Sects.Name(SectClipboard.Disable_Monitoring));
-			Utilities.ModifierKeys modKeys6 = Utilities.ModifierKeys.None;
-			System.Windows.Forms.Keys keys6 = Keys.None;
-			bool bRet6 = Utilities.KeyboardHook.ModKeysFromStr(optEntry.Value, ref modKeys6, ref keys6);
-			if (bRet6 == true)
+			Utilities.ModifierKeys modKeysDisable = Utilities.ModifierKeys.None;
+			System.Windows.Forms.Keys keysDisable = Keys.None;
+			bool bRetDisable = Utilities.KeyboardHook.ModKeysFromStr(optEntry.Value, ref modKeysDisable, ref keysDisable);
+			if (bRetDisable == true)
 			{
-				if ((modKeys6 == e.Modifier) && (keys6 == e.Key))
+				if ((modKeysDisable == e.Modifier) && (keysDisable == e.Key))
 				{
 					Trace.WriteLine("Disable Monitoring");
 					settings.Clipboard_Monitor = false;
@@ -272,14 +272,14 @@ namespace Talsatro
 			}
 
 			// special case to copy text to clipboard
-			Utilities.ModifierKeys modKeyz = Utilities.ModifierKeys.None;
-			System.Windows.Forms.Keys keyz = Keys.None;
+			Utilities.ModifierKeys modKeysCopy = Utilities.ModifierKeys.None;
+			System.Windows.Forms.Keys keysCopy = Keys.None;
 			// Fixed key, not read from settings, so it matches the registration in
 			// Setup_KeyboardHooks.
-			bool bRetVal = Utilities.KeyboardHook.ModKeysFromStr("Ctrl+NumPad1", ref modKeyz, ref keyz);
+			bool bRetVal = Utilities.KeyboardHook.ModKeysFromStr("Ctrl+NumPad1", ref modKeysCopy, ref keysCopy);
 			if (bRetVal == true)
 			{
-				if ((modKeyz == e.Modifier) && (keyz == e.Key))
+				if ((modKeysCopy == e.Modifier) && (keysCopy == e.Key))
 				{
 					Trace.WriteLine("Copy Text");
 					// allow 1 second delay to finish typing where your text cursor is
